@@ -1,0 +1,224 @@
+using System;
+using System.Data;
+using System.Windows.Forms;
+using WindowsFormsApp1.DBHelp;
+using System.Configuration;
+
+namespace WindowsFormsApp1
+{
+    public partial class AlarmPolicy : Form
+    {
+        /// <summary>
+        /// Rows come in ascending M_id order; ReFreshh reads the columns by position, so the column
+        /// order of Alarm matters.
+        /// </summary>
+        private string sql = "select *  from Alarm order by M_id asc ;";
+        private bool backColor = false;
+        private Add_Alarm frm_Set = null;
+        private SqLiteHelper AH = new SqLiteHelper();
+        public AlarmPolicy()
+        {
+            InitializeComponent();
+            ReFreshh();
+        }
+        /// <summary>
+        /// 打開設置框
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btn_Add_Click(object sender, EventArgs e)
+        {
+            // At most one settings form is kept: a new one is made when none exists or the last
+            // was closed and disposed, otherwise the open one is brought forward.
+            if (frm_Set == null)
+            {
+                frm_Set = new Add_Alarm();
+                frm_Set.StartPosition = FormStartPosition.CenterScreen;
+                frm_Set.Show();
+            }
+            else
+                if (frm_Set.IsDisposed)
+            {
+                frm_Set = new Add_Alarm();
+                frm_Set.StartPosition = FormStartPosition.CenterScreen;
+                frm_Set.Show();
+            }
+            else
+            {
+                frm_Set.Activate();
+            }
+            // The list is reloaded whenever the settings form raises ChangeTextEvent.
+            frm_Set.ChangeTextEvent += method;
+            
+          
+        }
+        private void method()
+        {
+            this.ReFreshh();
+        }
+        /// <summary>
+        /// 重新加載
+        /// </summary>
+        public void ReFreshh()
+        {
+            // The old rows are dropped first so a reload does not stack a second copy.
+            panel1.Controls.Clear();
+            DataSet ds = AH.GetDS(sql);
+            // Starts at -1 because it is raised before use, so rows sit at y = 0, 80, 160 and so
+            // on.
+            int height = -1;
+            string refreshText="";
+            for (int row = 0; row < ds.Tables[0].Rows.Count; row++)
+            {
+                // Column 0 is skipped; 1 is the id kept in Tag, 2 the on/off flag, and 5 to 7 the
+                // condition parts.
+                string M_ID = ds.Tables[0].Rows[row][1].ToString();
+                string Switch = ds.Tables[0].Rows[row][2].ToString();
+                string condition = ds.Tables[0].Rows[row][3].ToString();
+                string num = ds.Tables[0].Rows[row][4].ToString();
+                string range_a = ds.Tables[0].Rows[row][5].ToString();
+                string range_b = ds.Tables[0].Rows[row][6].ToString();
+                string settings= ds.Tables[0].Rows[row][7].ToString();
+                string beside_when = "当";
+                // Stored words are Chinese in both languages. Any setting other than exactly "zh",
+                // a missing key included, takes the English branch.
+                if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
+                {
+                    // On/off rules have no value to show, so settings is blanked.
+                    if (range_b.Trim() == "打开" || range_b.Trim() == "关闭")
+                    {
+                        settings= "";
+                    }
+                    if(range_b.Trim()== "非区间")
+                    {
+                        range_b = "不处于";
+                    }
+                    if (range_b.Trim() == "区间")
+                    {
+                        range_b = "处于";
+                    }
+                }
+                else
+                {
+                   
+                    beside_when = "When ";
+                    if (range_b.Trim() == "打开")
+                    {
+                        settings = "";
+                        range_b = " Turn on";
+                    }
+                    else if (range_b.Trim()== "关闭")
+                    {
+                        settings = "";
+                        range_b = " Turn off";
+                    }
+                    if (range_b.Trim() == "非区间")
+                    {
+                        range_b = "Non interval";
+                    }
+                    else if (range_b.Trim() == "区间")
+                    {
+                        range_b = "interval";
+                    }
+
+                }
+
+                AlarmUser MyUserControl1 = new AlarmUser();
+                MyUserControl1.ButtonClick += new System.EventHandler(P1_ButtonClick);
+                MyUserControl1.lb_click += new System.EventHandler(P1_lb_click);
+                MyUserControl1.condition(beside_when+range_a+range_b,settings);
+                MyUserControl1.Switch(Switch);
+                // Row colours alternate; the flag is a field, so it carries over between reloads.
+                if (backColor)
+                {
+                    backColor = false;
+                    MyUserControl1.backColor("1");
+                }
+                else
+                {
+                    backColor = true;
+                    MyUserControl1.backColor("0");
+                }
+                panel1.Controls.Add(MyUserControl1);
+               height = height + 1;
+                // Policy_ID reads this back, and the toggle and delete handlers depend on it.
+                MyUserControl1.Tag = M_ID;
+                MyUserControl1.Location = new System.Drawing.Point(0, height * 80);
+            }
+        }
+
+        private void P1_lb_click(object sender, EventArgs e)
+        {
+            this.Refresh();
+
+        }
+
+        private void P1_ButtonClick(object sender, EventArgs e)
+        {
+            // The sender is the row's inner button, whose Tag the row set to its id just before
+            // raising the event.
+            System.Windows.Forms.Button Btn = (System.Windows.Forms.Button)sender;
+            string Mid = Btn.Tag.ToString();
+            int Switch = 0;
+            if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
+            {
+                // The row has already flipped the caption, so it names the new state: "启用" is
+                // written as 1.
+                if (Btn.Text.Equals("启用"))
+                {
+                    Switch = 1;
+                }
+                else
+                {
+                    Switch = 0;
+                }
+            }
+            else
+            {
+
+                if ( Btn.Text.Equals("Turn on")
+                   )
+                {
+                    Switch = 1;
+                }
+                else
+                {
+                    Switch = 0;
+                }
+            }
+            string Sql = "Update[Alarm] Set switch= '" + Switch + "' where M_ID =" + Mid;
+            AH.RunSql(Sql);
+        }
+
+        private void btn_Delete_Click(object sender, EventArgs e)
+        {
+            int row = 1;
+            // Each ticked row is deleted by its own statement; the panel is rebuilt only
+            // afterwards, by ReFreshh.
+            foreach (Control con in panel1.Controls)
+            {
+
+               if (con is AlarmUser)
+                {
+                    AlarmUser check = con as AlarmUser;
+                    string M_id = check.Policy_ID();
+                    if (check.Checked())
+                    {
+                        string Sql = "delete from Alarm where M_ID=" + M_id+";";
+                        
+                        AH.RunSql(Sql);
+
+                    }
+                    row++;
+                }
+                  
+            }
+            ReFreshh();
+        }
+
+        private void btn_Refresh_Click(object sender, EventArgs e)
+        {
+            ReFreshh();
+        }
+    }  
+}

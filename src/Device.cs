@@ -1,0 +1,473 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Threading;
+using System.ComponentModel;
+using WindowsFormsApp1.DBHelp;
+using System.Data;
+
+namespace WindowsFormsApp1
+{
+    public partial class Device : Form
+    {
+        public delegate void Refresh();
+        public event Refresh myRefresh;
+        static private ComponentResourceManager res;
+        Dictionary<int, string> kvDictonary = new Dictionary<int, string>();
+        private Boolean wws = false;
+        private object oldvalue;
+        public Device()
+        {
+            InitializeComponent();
+            ApplyResource(this);
+            initdata();
+            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
+            string sql12 = "select distinct DeviceName from [Model]";
+            DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
+            comboBoxType.DisplayMember = "DeviceName";
+            comboBoxType.ValueMember = "DeviceName";
+            //添加数据
+            comboBoxType.DataSource = dss1.Tables[0];
+            // The group dictionary is filled before it is bound below, so the drop-down gets the
+            // whole tree when it is created.
+            wws1("ALL");
+            BindingSource xBindingSource = new BindingSource();
+            xBindingSource.DataSource = kvDictonary;
+            comboBoxNumber.DataSource = xBindingSource;
+            comboBoxNumber.DisplayMember = "Value";
+            comboBoxNumber.ValueMember = "Key";
+            // The drop-downs become children of the grid, so the cell rectangles, which are
+            // relative to the grid, can position them directly over a cell.
+            dataGridView1.Controls.Add(comboBoxType);
+            dataGridView1.Controls.Add(comboBoxNumber);
+        }
+
+        /// <summary>
+        /// Walks the Configuration tree depth-first from name. Each visited name gets the next key,
+        /// Count + 1. For example, ALL with children A and B, where A has child A1, gives 1:ALL,
+        /// 2:A, 3:A1, 4:B.
+        /// </summary>
+        public void wws1(String name)
+        {
+            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
+            // The name is placed in a quoted literal, so its single quotes are doubled.
+            string sql12 = "select * from [Configuration] where ParentCode='" + (name ?? "").Replace("'", "''") + "'";
+            DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
+            if (dss1 != null && dss1.Tables.Count > 0)
+            {
+                if (dss1.Tables[0].Rows.Count > 0)
+                {
+                    kvDictonary.Add(kvDictonary.Count + 1, name);
+                    for (int i = 0; i < dss1.Tables[0].Rows.Count; i++)
+                    {
+                        // Column 2 of a child row is used as that child's own code for the next
+                        // level.
+                        wws1(dss1.Tables[0].Rows[i][2].ToString());
+                    }
+                }
+                else
+                {
+                    kvDictonary.Add(kvDictonary.Count + 1, name);
+                }
+            }
+        }
+
+        public void initdata()
+        {
+            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
+            string sql12 = "select DeviceName, Location, Type, MAC, IP, Series, [Number] from [Device]";
+            DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
+            if (dss1 != null && dss1.Tables.Count > 0)
+            {
+                dataGridView1.DataSource = dss1.Tables[0];
+            }
+            // Header texts are looked up by column name, so these names must match the columns
+            // selected above.
+            if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
+            {
+                dataGridView1.Columns["DeviceName"].HeaderText = "设备名称";
+                dataGridView1.Columns["Location"].HeaderText = "安装位置";
+                dataGridView1.Columns["Type"].HeaderText = "设备型号";
+                dataGridView1.Columns["Series"].HeaderText = "显示序号";
+                dataGridView1.Columns["Number"].HeaderText = "所属分组编号";
+            }
+
+        }
+
+        /// <summary>
+        /// Resource keys are "FormTypeName.ControlName". The method recurses into containers so
+        /// nested controls are localized too.
+        /// </summary>
+        private static void applyControl(string topName, Control control)
+        {
+            foreach (Control cont in control.Controls)
+            {
+                res.ApplyResources(cont, topName + "." + cont.Name, Thread.CurrentThread.CurrentCulture);
+
+                if (cont.HasChildren)
+                {
+                    applyControl(topName, cont);
+                }
+            }
+        }
+        public static void ApplyResource(Control control)
+        {
+
+            switch (Thread.CurrentThread.CurrentCulture.Name)
+            {
+                case "en-US":
+                    res = new System.ComponentModel.ComponentResourceManager(typeof(Device));
+                    break;
+                case "zh-CN":
+                    res = new System.ComponentModel.ComponentResourceManager(typeof(Device));
+                    break;
+                default:
+                    res = new System.ComponentModel.ComponentResourceManager(typeof(Device));
+                    break;
+            }
+            res.ApplyResources(control, control.Name, Thread.CurrentThread.CurrentCulture);
+            applyControl(control.GetType().Name, control);
+
+        }
+
+        private void dataGridView1_CellContentClick(object sender, DataGridViewCellEventArgs e)
+        {
+
+        }
+
+        public void changedata()
+        {
+            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
+            string tests = "";
+            // Rows.Count - 1 leaves out the new-row placeholder at the bottom of the grid, so only
+            // real rows are turned into value tuples.
+            for (int j1 = 0; j1 < dataGridView1.Rows.Count - 1; j1++)
+            {
+                for (int m = 0; m < dataGridView1.Columns.Count; m++)
+                {
+                    if (m == 0)
+                    {
+                        tests += "(";
+                    }
+                    if (m < dataGridView1.Columns.Count - 1)
+                    {
+                        // Each value is quoted and its single quotes doubled so it can sit inside
+                        // a SQL string literal. Values follow grid column order, which comes from
+                        // the select in initdata.
+                        tests += "'" + dataGridView1.Rows[j1].Cells[m].Value.ToString().Replace("'", "''") + "',";
+                    }
+                    else
+                    {
+                        tests += "'" + dataGridView1.Rows[j1].Cells[m].Value.ToString().Replace("'", "''") + "')";
+                        // A comma goes only between tuples. With 3 real rows plus the placeholder,
+                        // Rows.Count is 4, so commas follow rows 0 and 1 but not row 2.
+                        if (j1 < dataGridView1.Rows.Count - 2)
+                        {
+                            tests += ",";
+                        }
+                    }
+                }
+            }
+            // Only the placeholder is left, so the table is emptied. In this case tests stays "",
+            // so the insert block below is skipped.
+            if (dataGridView1.Rows.Count == 1)
+            {
+                string sql = "delete from [Device]";
+                m_sqllDataHelper.RunSql(sql);
+                // Any setting other than "en" shows the Chinese message.
+                if (ConfigurationManager.AppSettings["CultureInfo"]== "en")
+                {
+                    TanForm tan = new TanForm("Saving succeeded");
+                    tan.ControlBox = false;
+                    tan.ShowDialog();
+                }
+                else {
+                    MessageBox.Show("保存成功");
+                }
+                initdata();
+                wws = false;
+            }
+            if (tests != "")
+            {
+                SqlInsert sqlinsert1 = new SqlInsert();
+                // Saving replaces the whole table with what the grid shows: every stored row is
+                // deleted, then all grid rows are inserted again.
+                string sql = "delete from [Device]";
+                m_sqllDataHelper.RunSql(sql);
+                string sql1 = sqlinsert1.Insertsql("Device", tests);
+                int aa = m_sqllDataHelper.RunSql(sql1);
+                if (aa > 0)
+                {
+                    if (ConfigurationManager.AppSettings["CultureInfo"] == "en")
+                    {
+                        TanForm tan = new TanForm("Saving succeeded");
+                        tan.ControlBox = false;
+                        tan.ShowDialog();
+                    }
+                    else {
+                        MessageBox.Show("保存成功");
+                    }
+                    wws = false;
+                }
+
+            }
+        }
+        private void button1_Click(object sender, EventArgs e)
+        {
+            changedata();
+            myRefresh.Invoke();
+            initdata();
+
+
+        }
+        private void button2_Click(object sender, EventArgs e)
+        {
+            
+
+            // Rows are removed from the last selected one back to the first, and each index is
+            // read before its removal, so removing a row does not shift the entries still to be
+            // visited.
+            for (int i = dataGridView1.SelectedRows.Count; i > 0; i--)
+            {
+                int tagIndex = dataGridView1.SelectedRows[i - 1].Index;
+                if (tagIndex == (dataGridView1.Rows.Count - 1)) { continue; }; // the new-row placeholder cannot be removed
+                dataGridView1.Rows.RemoveAt(tagIndex);
+                // Marks unsaved changes, so closing the form asks whether to save.
+                wws = true;
+            }
+
+        }
+
+        private void Device_Load(object sender, EventArgs e)
+        {
+
+        }
+
+        /// <summary>
+        /// Keeps the value from before editing so CellEndEdit can tell whether the cell changed.
+        /// </summary>
+        private void dataGridView1_CellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            oldvalue = dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;//获取单元格编辑前的值
+
+        }
+
+        private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
+        {
+            if (oldvalue != dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
+            {
+                wws = true;
+            }
+        }
+        /// <summary>
+        /// Saves, tells the caller to refresh and reloads. The flag is cleared so FormClosed does
+        /// not ask again.
+        /// </summary>
+        public void reload()
+        {
+            changedata();
+            myRefresh.Invoke();
+            initdata();
+            wws = false;
+            DialogResult = DialogResult.Cancel;
+        }
+
+        /// <summary>
+        /// Drops pending changes without saving. The flag is cleared so closing the form does not
+        /// prompt.
+        /// </summary>
+        public void reload1()
+        {
+            wws = false;
+            DialogResult = DialogResult.Cancel;
+        }
+
+        private void Device_FormClosed(object sender, FormClosedEventArgs e)
+        {
+
+
+            // Asks only when changes are pending. Either answer clears the flag, and only OK saves
+            // and triggers the caller's refresh.
+            if (wws)
+            {
+                if (ConfigurationManager.AppSettings["CultureInfo"] == "en")
+                {
+                    SaveUpdate saveUpdate = new SaveUpdate();
+                    DialogResult dr = saveUpdate.ShowDialog();  //展示我们做好的对话框，并获取返回值  
+                    if (dr == DialogResult.OK) //通过返回值进行判断  
+                    {
+                        changedata();
+                        myRefresh.Invoke();
+                        initdata();
+                        wws = false;
+                        DialogResult = DialogResult.Cancel;
+                    }
+                    else
+                    {
+                        wws = false;
+                        DialogResult = DialogResult.Cancel;
+                    }
+                }
+                else {
+                    MessageBoxButtons messButton = MessageBoxButtons.OKCancel;
+                    DialogResult dr = MessageBox.Show("是否确定保存更改", "", messButton);
+                    if (dr == DialogResult.OK)//如果点击“确定”按钮
+                    {
+                        changedata();
+                        myRefresh.Invoke();
+                        initdata();
+                        wws = false;
+                        DialogResult = DialogResult.Cancel;
+                    }
+                    else
+                    {
+                        wws = false;
+                        DialogResult = DialogResult.Cancel;
+                    }
+                }
+            }
+            else
+            {
+                DialogResult = DialogResult.Cancel;
+            }
+
+        }
+
+        private void dataGridView1_CurrentCellChanged(object sender, EventArgs e)
+        {
+            // Type and Number cells are edited only through an overlaid drop-down. Any other cell
+            // hides both drop-downs.
+            if (dataGridView1.CurrentCell != null)
+            {
+                DataGridViewColumn clm = dataGridView1.CurrentCell.OwningColumn;
+                if (clm.Name.Equals("Type"))
+                {
+                    comboBoxNumber.Visible = false;
+                    int col_index = dataGridView1.CurrentCell.ColumnIndex;
+                    int row_index = dataGridView1.CurrentCell.RowIndex;
+ 
+                    Point p = dataGridView1.Location;
+                    Rectangle r = dataGridView1.GetCellDisplayRectangle(col_index, row_index, false);
+                    //根据cell在窗口的位置来确定cbo的位置
+                    comboBoxType.Left = r.Left;
+                    comboBoxType.Top = r.Top;
+                    comboBoxType.Width = r.Width;
+                    comboBoxType.Height = r.Height;
+                    // A DBNull cell reads as "", so the drop-down is shown without presetting its
+                    // text.
+                    if (dataGridView1.Rows[row_index].Cells[col_index].Value.ToString() == "")
+                    {
+                        // The cell is made read-only so it cannot be typed into, and its value
+                        // comes only from the drop-down.
+                        dataGridView1.Rows[row_index].Cells[col_index].ReadOnly = true;
+                        comboBoxType.Visible = true;
+                    }
+                    else
+                    {
+                        String s = dataGridView1.Rows[row_index].Cells[col_index].Value.ToString();
+                        comboBoxType.Text = s;
+                        dataGridView1.Rows[row_index].Cells[col_index].ReadOnly = true;
+                        comboBoxType.Visible = true;
+                    }
+                }
+                else if (clm.Name.Equals("Number"))
+                {
+                    comboBoxType.Visible = false;
+                    int col_index = dataGridView1.CurrentCell.ColumnIndex;
+                    int row_index = dataGridView1.CurrentCell.RowIndex;
+
+                    Point p = dataGridView1.Location;
+                    Rectangle r = dataGridView1.GetCellDisplayRectangle(col_index, row_index, false);
+                    comboBoxNumber.Left = r.Left;
+                    comboBoxNumber.Top = r.Top;
+                    comboBoxNumber.Width = r.Width;
+                    comboBoxNumber.Height = r.Height;
+                    if (dataGridView1.Rows[row_index].Cells[col_index].Value.ToString() == "")
+                    {
+                        dataGridView1.Rows[row_index].Cells[col_index].ReadOnly = true;
+                        comboBoxNumber.Visible = true;
+                    }
+                    else
+                    {
+                        String s = dataGridView1.Rows[row_index].Cells[col_index].Value.ToString();
+                        comboBoxNumber.Text = s;
+                        dataGridView1.Rows[row_index].Cells[col_index].ReadOnly = true;
+                        comboBoxNumber.Visible = true;
+                    }
+                }
+                else
+                {
+                    comboBoxType.Visible = false;
+                    comboBoxNumber.Visible = false;
+                }
+            }
+        }
+        private void comboBoxType_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (dataGridView1.CurrentCell != null)
+            {
+                // The Type items are DataRowView objects because the drop-down is bound to a
+                // DataTable.
+                DataRowView dataRowView = (DataRowView)comboBoxType.Items[comboBoxType.SelectedIndex];
+                dataGridView1.CurrentCell.Value = dataRowView["DeviceName"];
+            }
+        }
+
+        private void comboBoxType_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            //绘制背影
+            e.DrawBackground();
+            //绘制字体 
+            e.Graphics.DrawString(comboBoxType.Items[e.Index].ToString(),
+                e.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
+        }
+        private void comboBoxNumber_DrawItem(object sender, DrawItemEventArgs e)
+        {
+            //绘制背影
+            e.DrawBackground();
+            //绘制字体 
+            e.Graphics.DrawString(comboBoxNumber.Items[e.Index].ToString(),
+                e.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
+        }
+
+        private void comboBoxNumber_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            if (dataGridView1.CurrentCell != null)
+            {
+                // The Number column stores the group name, not its numeric key.
+                string name = ((KeyValuePair<int,string>)comboBoxNumber.Items[comboBoxNumber.SelectedIndex]).Value;
+                dataGridView1.CurrentCell.Value = name;
+            }
+        }
+
+        /// <summary>
+        /// Cell rectangles move when the form is resized, so the overlays are hidden until a cell
+        /// is selected again.
+        /// </summary>
+        private void Device_SizeChanged(object sender, EventArgs e)
+        {
+            comboBoxNumber.Visible = false;
+            comboBoxType.Visible = false;
+        }
+
+        /// <summary>
+        /// Swallowing key presses means only an item picked from the list can reach the cell.
+        /// </summary>
+        private void comboBoxNumber_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = true;
+        }
+
+        private void comboBoxType_KeyPress(object sender, KeyPressEventArgs e)
+        {
+            e.Handled = true;
+        }
+
+        private void Device_QueryAccessibilityHelp(object sender, QueryAccessibilityHelpEventArgs e)
+        {
+
+        }
+    }
+}
