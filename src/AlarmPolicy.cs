@@ -79,54 +79,11 @@ namespace WindowsFormsApp1
                 string range_a = ds.Tables[0].Rows[row][5].ToString();
                 string range_b = ds.Tables[0].Rows[row][6].ToString();
                 string settings= ds.Tables[0].Rows[row][7].ToString();
-                string beside_when = "当";
-                // Stored words are Chinese in both languages. Any setting other than exactly "zh",
-                // a missing key included, takes the English branch.
-                if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
-                {
-                    // On/off rules have no value to show, so settings is blanked.
-                    if (range_b.Trim() == "打开" || range_b.Trim() == "关闭")
-                    {
-                        settings= "";
-                    }
-                    if(range_b.Trim()== "非区间")
-                    {
-                        range_b = "不处于";
-                    }
-                    if (range_b.Trim() == "区间")
-                    {
-                        range_b = "处于";
-                    }
-                }
-                else
-                {
-                   
-                    beside_when = "When ";
-                    if (range_b.Trim() == "打开")
-                    {
-                        settings = "";
-                        range_b = " Turn on";
-                    }
-                    else if (range_b.Trim()== "关闭")
-                    {
-                        settings = "";
-                        range_b = " Turn off";
-                    }
-                    if (range_b.Trim() == "非区间")
-                    {
-                        range_b = "Non interval";
-                    }
-                    else if (range_b.Trim() == "区间")
-                    {
-                        range_b = "interval";
-                    }
-
-                }
-
+                string[] text = ConditionText(range_a, range_b, settings);
                 AlarmUser MyUserControl1 = new AlarmUser();
                 MyUserControl1.ButtonClick += new System.EventHandler(P1_ButtonClick);
                 MyUserControl1.lb_click += new System.EventHandler(P1_lb_click);
-                MyUserControl1.condition(beside_when+range_a+range_b,settings);
+                MyUserControl1.condition(text[0], text[1]);
                 MyUserControl1.Switch(Switch);
                 // Row colours alternate; the flag is a field, so it carries over between reloads.
                 if (backColor)
@@ -147,9 +104,62 @@ namespace WindowsFormsApp1
             }
         }
 
+        /// <summary>
+        /// The rule's text in the CultureInfo language: "When " or "当", the point, the relation;
+        /// then the value, blank for on/off rules.
+        /// </summary>
+        public static string[] ConditionText(string range_a, string range_b, string settings)
+        {
+            string beside_when = "当";
+            // Stored words are Chinese in both languages. Any setting other than exactly "zh",
+            // a missing key included, takes the English branch.
+            if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
+            {
+                // On/off rules have no value to show, so settings is blanked.
+                if (range_b.Trim() == "打开" || range_b.Trim() == "关闭")
+                {
+                    settings= "";
+                }
+                if(range_b.Trim()== "非区间")
+                {
+                    range_b = "不处于";
+                }
+                if (range_b.Trim() == "区间")
+                {
+                    range_b = "处于";
+                }
+            }
+            else
+            {
+               
+                beside_when = "When ";
+                if (range_b.Trim() == "打开")
+                {
+                    settings = "";
+                    range_b = " Turn on";
+                }
+                else if (range_b.Trim()== "关闭")
+                {
+                    settings = "";
+                    range_b = " Turn off";
+                }
+                if (range_b.Trim() == "非区间")
+                {
+                    range_b = "Non interval";
+                }
+                else if (range_b.Trim() == "区间")
+                {
+                    range_b = "interval";
+                }
+
+            }
+
+            return new string[] { beside_when + range_a + range_b, settings };
+        }
+
         private void P1_lb_click(object sender, EventArgs e)
         {
-            this.Refresh();
+            this.ReFreshh();
 
         }
 

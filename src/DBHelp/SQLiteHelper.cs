@@ -264,6 +264,35 @@ namespace WindowsFormsApp1.DBHelp
 
         #region insert,update,delete
         /// <summary>
+        /// 带参数查询，返回DataTable
+        /// </summary>
+        public DataTable GetDT(string strSql, params SQLiteParameter[] parameters)
+        {
+            using (SQLiteConnection cnn = new SQLiteConnection(SqLiteConnectionString))
+            using (SQLiteDataAdapter sda = new SQLiteDataAdapter(strSql, cnn))
+            {
+                sda.SelectCommand.Parameters.AddRange(parameters);
+                DataTable dt = new DataTable();
+                sda.Fill(dt);
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// 带参数运行SQL，得到影响行数
+        /// </summary>
+        public int RunSql(string strSql, params SQLiteParameter[] parameters)
+        {
+            using (SQLiteConnection cnn = new SQLiteConnection(SqLiteConnectionString))
+            using (SQLiteCommand cmd = new SQLiteCommand(strSql, cnn))
+            {
+                cnn.Open();
+                cmd.Parameters.AddRange(parameters);
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
+        /// <summary>
         /// 运行SQL，得到影响行数
         /// </summary>
         /// <param name="strSql">strSql语句</param>
