@@ -22,7 +22,6 @@ namespace WindowsFormsApp1
         {
             InitializeComponent();
             ApplyResource(this);
-            initdata();
             SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
             string sql12 = "select distinct DeviceName from [Model]";
             DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
@@ -42,6 +41,9 @@ namespace WindowsFormsApp1
             // relative to the grid, can position them directly over a cell.
             dataGridView1.Controls.Add(comboBoxType);
             dataGridView1.Controls.Add(comboBoxNumber);
+            // The grid is filled after the drop-downs are bound: binding them raises their
+            // SelectedIndexChanged, which would write into the grid's current cell.
+            initdata();
         }
 
         /// <summary>
@@ -233,7 +235,9 @@ namespace WindowsFormsApp1
             {
                 int tagIndex = dataGridView1.SelectedRows[i - 1].Index;
                 if (tagIndex == (dataGridView1.Rows.Count - 1)) { continue; }; // the new-row placeholder cannot be removed
-                dataGridView1.Rows.RemoveAt(tagIndex);
+                // The row is deleted from the bound table: under Mono, Rows.RemoveAt drops the grid row
+                // but leaves the table, and the grid then shows the wrong rows.
+                ((DataRowView)dataGridView1.Rows[tagIndex].DataBoundItem).Row.Delete();
                 // Marks unsaved changes, so closing the form asks whether to save.
                 wws = true;
             }
