@@ -207,16 +207,18 @@ namespace WindowsFormsApp1.Properties
                 else if (Data[0].Trim() == "2")
                 {
                     Time = "Monthly ";
-                    // Drops a trailing 日 from the day, and the suffix is always "th". Example:
-                    // "2|15日|09:00" gives "At 09:00 on the 15th of\r\n each month".
+                    // Drops a trailing 日 from the day, and gives it its ordinal suffix: 1, 21, 31 take
+                    // st; 2, 22 nd; 3, 23 rd; the rest th. Example: "2|15日|09:00" gives "At 09:00 on
+                    // the 15th of\r\n each month".
                     string day = Data[1].Trim().Split('日')[0].ToString();
+                    string suffix = day == "1" || day == "21" || day == "31" ? "st" : day == "2" || day == "22" ? "nd" : day == "3" || day == "23" ? "rd" : "th";
                     if (string.IsNullOrEmpty(Data[2].Trim()))
                     {
-                        Time = "On the " + day + "th of\r\n each month";
+                        Time = "On the " + day + suffix + " of\r\n each month";
                     }
                     else
                     {
-                        Time = "At " + Data[2].Trim() + " on the " + day + "th of\r\n each month";
+                        Time = "At " + Data[2].Trim() + " on the " + day + suffix + " of\r\n each month";
                     }
                 }
                 else if (Data[0].Trim() == "3")

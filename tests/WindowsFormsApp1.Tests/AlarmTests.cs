@@ -1,4 +1,3 @@
-using System.Data;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -22,21 +21,20 @@ namespace WindowsFormsApp1.Tests
                 Edit(Ui.Open<Add_Alarm>(), "Boiler Fan speed", "interval", "20-30");
                 AlarmUser row = panel.Controls.OfType<AlarmUser>().Single();
                 Assert.Equal("When Fan speedinterval20-30", Ui.Find<Label>(row, "lable1").Text);
-                DataRow rule = app.Db.GetDT("select * from Alarm").Rows.Cast<DataRow>().Single();
                 Assert.Equal(new object[] { "Boiler", "1", "127.0.0.1", "101", "Fan speed", "区间", "20-30" },
-                    new[] { "DeviceName", "switch", "condition", "num", "range_a", "range_b", "settings" }.Select(c => rule[c]));
+                    app.Single("Alarm", "DeviceName", "switch", "condition", "num", "range_a", "range_b", "settings"));
 
                 // Edited through the rule's text: the list shows the new text once the editor closes.
                 Ui.WithDialogs(() => Ui.Click(Ui.Find<Label>(row, "lable1")), editor => Edit(editor, "Boiler Setpoint", "Turn off", "5"));
                 row = panel.Controls.OfType<AlarmUser>().Single();
                 Assert.Equal("When Setpoint Turn off", Ui.Find<Label>(row, "lable1").Text);
-                Assert.Equal(new object[] { "Setpoint", "关闭", "" }, Column(app, "range_a", "range_b", "settings"));
+                Assert.Equal(new object[] { "Setpoint", "关闭", "" }, app.Single("Alarm", "range_a", "range_b", "settings"));
 
                 Button toggle = Ui.Find<Button>(row, "button1");
                 toggle.PerformClick();
-                Assert.Equal(new object[] { "0" }, Column(app, "switch"));
+                Assert.Equal(new object[] { "0" }, app.Single("Alarm", "switch"));
                 toggle.PerformClick();
-                Assert.Equal(new object[] { "1" }, Column(app, "switch"));
+                Assert.Equal(new object[] { "1" }, app.Single("Alarm", "switch"));
 
                 Ui.Find<CheckBox>(row, "checkBox1").Checked = true;
                 Ui.Find<Button>(alarms, "btn_Delete").PerformClick();
@@ -54,12 +52,6 @@ namespace WindowsFormsApp1.Tests
             Ui.Find<ComboBox>(editor, "comboBoxRelation").SelectedItem = relation;
             Ui.Find<TextBox>(editor, "textBox1").Text = value;
             Ui.Find<Button>(editor, "btn_Save").PerformClick();
-        }
-
-        private static object[] Column(AppFolder app, params string[] columns)
-        {
-            DataRow row = app.Db.GetDT("select * from Alarm").Rows.Cast<DataRow>().Single();
-            return columns.Select(c => row[c]).ToArray();
         }
     }
 }

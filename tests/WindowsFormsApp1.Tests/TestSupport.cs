@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Data;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -40,6 +41,15 @@ namespace WindowsFormsApp1.Tests
         public void AddDevice(string name, string ip)
         {
             Db.RunSql("insert into Device values ('" + name + "', 'Room 1', 'TH-01', '', '" + ip + "', '1', 'Floor1')");
+        }
+
+        /// <summary>
+        /// The named columns of a table's only row.
+        /// </summary>
+        public object[] Single(string table, params string[] columns)
+        {
+            DataRow row = Db.GetDT("select * from " + table).Rows.Cast<DataRow>().Single();
+            return columns.Select(c => row[c]).ToArray();
         }
 
         public void Dispose()
