@@ -107,7 +107,9 @@ namespace WindowsFormsApp1.Tests
                     if (form.Modal && form.Visible && !seen.Contains(form))
                     {
                         seen.Add(form);
-                        answer(form);
+                        // Answered after the tick: Mono does not tick a timer again while its handler
+                        // runs, and an answer may open the next dialog.
+                        form.BeginInvoke(answer, form);
                     }
                 }
             };
