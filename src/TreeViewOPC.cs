@@ -37,10 +37,9 @@ namespace WindowsFormsApp1
         /// <param name="childeNodeName">要增加子节点名称</param>
         public static void AddChildNodeToCurrentNode(TreeView treeView, int currentNode, string childeNodeName)
         {
-            // The duplicate check scans the selected node's children, yet the child is added under
-            // Nodes[currentNode]; both must point to the same node, and a null SelectedNode
-            // throws.
-            foreach(TreeNode node in treeView.SelectedNode.Nodes)
+            // The duplicate check scans the children of Nodes[currentNode], the node the child is
+            // added under.
+            foreach(TreeNode node in treeView.Nodes[currentNode].Nodes)
             {
                 if(node.Text == childeNodeName)
                 {
@@ -81,9 +80,8 @@ namespace WindowsFormsApp1
         /// <returns>指定名称的树节点</returns>
         public static TreeNode GetNodeOfName(TreeView treeView, string nodeName)
         {
-            // Stops only when treeView is null and a name is given; a null treeView with an empty
-            // name reaches the loop and throws.
-            if (treeView == null && !String.IsNullOrEmpty(nodeName))
+            // A null treeView or an empty name finds nothing.
+            if (treeView == null || String.IsNullOrEmpty(nodeName))
                 return null;
 
             TreeNode needNode = null;
@@ -166,8 +164,8 @@ namespace WindowsFormsApp1
 
             TreeNode currNode = parentNode;
             TreeNode preNode = currNode.FirstNode;
-            // Stops once the climb reaches back to the start node (preNode == currNode), so the
-            // walk never leaves parentNode's subtree.
+            // The climb below stops at the start node and the walk then ends, so it never leaves
+            // parentNode's subtree.
             while (preNode != null && currNode != null && preNode != currNode)
             {
                 //使用前序方法对树进行遍历
@@ -198,19 +196,20 @@ namespace WindowsFormsApp1
                 }
 
                 //该节点的兄弟节点已经遍历完毕后通过循环逐步往上进行回溯，直到找到还没有遍历完成的叶子节点，或者扫描完成
-                while (currNode != null && preNode != currNode && preNode == currNode.LastNode)
+                while (preNode != parentNode && preNode == currNode.LastNode)
                 {
                     preNode = currNode;
                     currNode = currNode.Parent;
                 }
 
                 //找到上级节点
-                if (preNode != currNode)
+                if (preNode == parentNode)
                 {
-                    // Moves to the sibling of the node just finished; null here ends the outer
-                    // loop.
-                    preNode = currNode.NextNode;
+                    // The start node's subtree is finished.
+                    return null;
                 }
+                // Moves to the sibling of the node just finished, which the climb left unvisited.
+                preNode = preNode.NextNode;
             }
 
             return null;
