@@ -48,10 +48,11 @@ namespace WindowsFormsApp1
                 // Going through Int64 drops leading zeros from the inverted bits before BinToDec
                 // parses them as base 2.
                 result = BinToDec(Convert.ToInt64(binTrans).ToString());
-                // A zero magnitude is returned without the minus sign.
+                // A zero magnitude comes only from 32768 (0x8000), whose magnitude 2^15 does not
+                // fit in the 15 bits after the sign: it is -32768.
                 if (result == "0")
                 {
-                    return result;
+                    return "-32768";
                 }
                 else
                 {
