@@ -27,11 +27,12 @@ namespace testQuartz
                 if (type == 0)
                 {
                     // The leading "0" fixes the seconds field, so with minute 30 and hour 8 the
-                    // string starts "0 30 8" and fires at the start of that minute.
-                    string timestr = "0 " + minute + " " + hour + " " + day + " " + weekday + " " + mouth + " " + year;
+                    // string starts "0 30 8" and fires at the start of that minute. Day of week is
+                    // "?": Quartz refuses a cron that sets both day of month and day of week.
+                    string timestr = "0 " + minute + " " + hour + " " + day + " " + mouth + " ? " + year;
                     trigger = TriggerBuilder.Create().WithIdentity("Iptrigger", "Ipjobs").WithCronSchedule(timestr).Build();
                 }      
-                scheduler.ScheduleJob(job, trigger);
+                scheduler.ScheduleJob(job, trigger).Wait();
             }
             catch (Exception e)
             {
@@ -46,7 +47,7 @@ namespace testQuartz
             {
                 // Passing true waits for running jobs to finish before returning; clearing the
                 // field lets init build a new scheduler.
-                scheduler.Shutdown(true);
+                scheduler.Shutdown(true).Wait();
                 scheduler = null;
             }
         }
