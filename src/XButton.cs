@@ -67,8 +67,8 @@ namespace WindowsFormsApp1
                     Font f1 = new Font(this.Font.FontFamily, 9, FontStyle.Regular);
                     pevent.Graphics.DrawString(LeftText, f1, brush, r, drawFormat);
 
-                    // RightText is centred horizontally along the bottom edge, not on the right.
-                    drawFormat.Alignment = StringAlignment.Center;
+                    // RightText goes in the bottom-right corner.
+                    drawFormat.Alignment = StringAlignment.Far;
                     drawFormat.LineAlignment = StringAlignment.Far;
                     pevent.Graphics.DrawString(RightText, this.Font, brush, r, drawFormat);
 
