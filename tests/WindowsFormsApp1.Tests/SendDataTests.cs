@@ -16,7 +16,8 @@ namespace WindowsFormsApp1.Tests
             using (AppFolder app = new AppFolder())
             {
                 BlockingCollection<string> writes = new BlockingCollection<string>();
-                using (Process device = StartDevice(writes))
+                Process device = StartDevice(writes);
+                try
                 {
                     XButton[] points = ShowPoints(app);
                     string[] values = { "-2", "65535", "305419896", "305419896", "1.5", "1.5" };
@@ -24,17 +25,20 @@ namespace WindowsFormsApp1.Tests
                     {
                         Assert.Empty(Send(points[i], values[i]));
                     }
-                    device.Kill();
-                    Assert.Equal(new[]
-                    {
-                        "write fc=06 addr=0064 values=FFFE",
-                        "write fc=06 addr=0065 values=FFFF",
-                        "write fc=16 addr=0066 values=1234 5678",
-                        "write fc=16 addr=0068 values=5678 1234",
-                        "write fc=16 addr=006A values=3FC0 0000",
-                        "write fc=16 addr=006C values=0000 3FC0",
-                    }, writes.GetConsumingEnumerable().Take(6));
                 }
+                finally
+                {
+                    device.Kill();
+                }
+                Assert.Equal(new[]
+                {
+                    "write fc=06 addr=0064 values=FFFE",
+                    "write fc=06 addr=0065 values=FFFF",
+                    "write fc=16 addr=0066 values=1234 5678",
+                    "write fc=16 addr=0068 values=5678 1234",
+                    "write fc=16 addr=006A values=3FC0 0000",
+                    "write fc=16 addr=006C values=0000 3FC0",
+                }, writes.GetConsumingEnumerable().Take(6));
                 string[] log = File.ReadAllLines(Path.Combine(app.Path, "LOG", "OpAct_log", DateTime.Now.ToString("yyyy-MM-dd") + ".log"));
                 Assert.Equal(6, log.Length);
                 Assert.Contains("发送数据:-2   设备名称：Boiler   IP：127.0.0.1   addr：100 数值类型:INT16", log[0]);
@@ -107,6 +111,10 @@ namespace WindowsFormsApp1.Tests
                 if (e.Data != null)
                 {
                     writes.Add(e.Data);
+                }
+                else
+                {
+                    writes.CompleteAdding();
                 }
             };
             device.Start();
