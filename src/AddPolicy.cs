@@ -66,8 +66,7 @@ namespace WindowsFormsApp1
             }
             M_ID = Mid;
             DataRow policy = dt.Rows[0];
-            comboBoxPoint.SelectedIndex = comboBoxPoint.Items.IndexOf(
-                Array.Find(points.Select(), p => p["ModelName"].ToString() == policy["range_a"].ToString())?["Point"]);
+            comboBoxPoint.SelectedIndex = Array.FindIndex(points.Select(), p => p["ModelName"].ToString() == policy["range_a"].ToString());
             comboBoxRelation.SelectedIndex = Math.Max(0, Array.IndexOf(Add_Alarm.Relations, policy["range_b"].ToString().Trim()));
             textBox1.Text = policy["settings"].ToString();
             textBoxAction.Text = policy["action"].ToString();

@@ -49,7 +49,7 @@ namespace WindowsFormsApp1
         /// </summary>
         public static DataTable Points(SqLiteHelper helper)
         {
-            return helper.GetDT("select Device.DeviceName, Device.IP, Model.Location, Model.ModelName,"
+            return helper.GetDT("select Device.DeviceName, Device.IP, Model.Location, Model.ModelName, Model.Type,"
                 + " Device.DeviceName || ' ' || Model.ModelName as Point from Device"
                 + " join Model on Model.DeviceName = Device.Type order by Device.Series, Model.Sequence");
         }

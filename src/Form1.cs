@@ -36,9 +36,7 @@ namespace WindowsFormsApp1
         public void LoadPoints()
         {
             panelEnhanced1.Controls.Clear();
-            string sql = "select Device.DeviceName, Device.IP, Model.ModelName, Model.Location, Model.Type from Device"
-                + " join Model on Model.DeviceName = Device.Type order by Device.Series, Model.Sequence";
-            DataTable dt = AH.GetDT(sql);
+            DataTable dt = Add_Alarm.Points(AH);
             int perRow = Math.Max(1, panelEnhanced1.ClientSize.Width / 130);
             for (int row = 0; row < dt.Rows.Count; row++)
             {
