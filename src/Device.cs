@@ -83,7 +83,13 @@ namespace WindowsFormsApp1
             DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
             if (dss1 != null && dss1.Tables.Count > 0)
             {
-                dataGridView1.DataSource = dss1.Tables[0];
+                // The grid is filled by hand, not bound: under Mono a bound grid adds stray blank rows
+                // for its new row and loses a row when bound again. The current cell is let go first:
+                // left on the new row, Mono makes no new row after the refill and hides the last device.
+                dataGridView1.CurrentCell = null;
+                dataGridView1.Columns.Clear();
+                foreach (DataColumn column in dss1.Tables[0].Columns) dataGridView1.Columns.Add(column.ColumnName, column.ColumnName);
+                foreach (DataRow row in dss1.Tables[0].Rows) dataGridView1.Rows.Add(row.ItemArray);
             }
             // Header texts are looked up by column name, so these names must match the columns
             // selected above.
@@ -158,11 +164,11 @@ namespace WindowsFormsApp1
                         // Each value is quoted and its single quotes doubled so it can sit inside
                         // a SQL string literal. Values follow grid column order, which comes from
                         // the select in initdata.
-                        tests += "'" + dataGridView1.Rows[j1].Cells[m].Value.ToString().Replace("'", "''") + "',";
+                        tests += "'" + Convert.ToString(dataGridView1.Rows[j1].Cells[m].Value).Replace("'", "''") + "',";
                     }
                     else
                     {
-                        tests += "'" + dataGridView1.Rows[j1].Cells[m].Value.ToString().Replace("'", "''") + "')";
+                        tests += "'" + Convert.ToString(dataGridView1.Rows[j1].Cells[m].Value).Replace("'", "''") + "')";
                         // A comma goes only between tuples. With 3 real rows plus the placeholder,
                         // Rows.Count is 4, so commas follow rows 0 and 1 but not row 2.
                         if (j1 < dataGridView1.Rows.Count - 2)
@@ -235,9 +241,7 @@ namespace WindowsFormsApp1
             {
                 int tagIndex = dataGridView1.SelectedRows[i - 1].Index;
                 if (tagIndex == (dataGridView1.Rows.Count - 1)) { continue; }; // the new-row placeholder cannot be removed
-                // The row is deleted from the bound table: under Mono, Rows.RemoveAt drops the grid row
-                // but leaves the table, and the grid then shows the wrong rows.
-                ((DataRowView)dataGridView1.Rows[tagIndex].DataBoundItem).Row.Delete();
+                dataGridView1.Rows.RemoveAt(tagIndex);
                 // Marks unsaved changes, so closing the form asks whether to save.
                 wws = true;
             }
@@ -359,9 +363,9 @@ namespace WindowsFormsApp1
                     comboBoxType.Top = r.Top;
                     comboBoxType.Width = r.Width;
                     comboBoxType.Height = r.Height;
-                    // A DBNull cell reads as "", so the drop-down is shown without presetting its
+                    // A null or DBNull cell reads as "", so the drop-down is shown without presetting its
                     // text.
-                    if (dataGridView1.Rows[row_index].Cells[col_index].Value.ToString() == "")
+                    if (Convert.ToString(dataGridView1.Rows[row_index].Cells[col_index].Value) == "")
                     {
                         // The cell is made read-only so it cannot be typed into, and its value
                         // comes only from the drop-down.
@@ -388,7 +392,7 @@ namespace WindowsFormsApp1
                     comboBoxNumber.Top = r.Top;
                     comboBoxNumber.Width = r.Width;
                     comboBoxNumber.Height = r.Height;
-                    if (dataGridView1.Rows[row_index].Cells[col_index].Value.ToString() == "")
+                    if (Convert.ToString(dataGridView1.Rows[row_index].Cells[col_index].Value) == "")
                     {
                         dataGridView1.Rows[row_index].Cells[col_index].ReadOnly = true;
                         comboBoxNumber.Visible = true;

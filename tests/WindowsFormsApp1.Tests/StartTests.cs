@@ -36,18 +36,33 @@ namespace WindowsFormsApp1.Tests
                 Assert.Equal(new[] { "Boiler", "Chiller" }, grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["DeviceName"].Value));
                 Assert.Equal("TH-01", Ui.Find<ComboBox>(device, "comboBoxType").GetItemText(Ui.Find<ComboBox>(device, "comboBoxType").Items.Cast<object>().Single()));
 
-                // A deleted row is gone from the table once saved, and the main window reloads its points.
-                DeleteFirstRow(device, grid);
+                // Devices typed into the new row are saved, each keeping the ones before it, and the main
+                // window reloads its points.
+                TypeNewDevice(device, grid, "Dryer", "127.0.0.3");
                 Form[] dialogs = Ui.WithDialogs(() => Ui.Find<Button>(device, "button1").PerformClick(), Ui.Ok).ToArray();
                 Assert.Equal("Saving succeeded", Ui.Find<Label>(Assert.IsType<TanForm>(dialogs.Single()), "label1").Text);
-                Assert.Equal(new object[] { "Chiller" }, DeviceNames(app));
-                Assert.Equal(6, points.Controls.Count);
+                Assert.Equal(new object[] { "Boiler", "Chiller", "Dryer" }, DeviceNames(app));
+                Assert.Equal(new object[] { "Dryer", "Room 2", "TH-01", "", "127.0.0.3", "2", "Floor2" }, app.Db.GetDT("select * from Device where DeviceName = 'Dryer'").Rows[0].ItemArray);
+                Assert.Equal(18, points.Controls.Count);
+                TypeNewDevice(device, grid, "Heater", "127.0.0.4");
+                Ui.WithDialogs(() => Ui.Find<Button>(device, "button1").PerformClick(), Ui.Ok);
+                Assert.Equal(new object[] { "Boiler", "Chiller", "Dryer", "Heater" }, DeviceNames(app));
+                Assert.Equal(24, points.Controls.Count);
+
+                // A deleted row is gone from the table once saved, and only that one; the grid shows the
+                // rest even when the new row was current.
+                grid.CurrentCell = grid.Rows[grid.NewRowIndex].Cells[0];
+                DeleteFirstRow(device, grid);
+                Ui.WithDialogs(() => Ui.Find<Button>(device, "button1").PerformClick(), Ui.Ok);
+                Assert.Equal(new object[] { "Chiller", "Dryer", "Heater" }, DeviceNames(app));
+                Assert.Equal(DeviceNames(app), grid.Rows.Cast<DataGridViewRow>().Where(r => !r.IsNewRow).Select(r => r.Cells["DeviceName"].Value));
+                Assert.Equal(18, points.Controls.Count);
 
                 // Closing with unsaved changes: Cancel leaves the table as it was.
                 DeleteFirstRow(device, grid);
                 dialogs = Ui.WithDialogs(() => device.Close(), d => Ui.Find<Button>(d, "button2").PerformClick()).ToArray();
                 Assert.IsType<SaveUpdate>(dialogs.Single());
-                Assert.Equal(new object[] { "Chiller" }, DeviceNames(app));
+                Assert.Equal(new object[] { "Chiller", "Dryer", "Heater" }, DeviceNames(app));
 
                 // OK saves them.
                 Ui.Find<Button>(form, "btn_Device").PerformClick();
@@ -55,9 +70,36 @@ namespace WindowsFormsApp1.Tests
                 DeleteFirstRow(device, Ui.Find<DataGridView>(device, "dataGridView1"));
                 dialogs = Ui.WithDialogs(() => device.Close(), Ui.Ok).ToArray();
                 Assert.IsType<SaveUpdate>(dialogs[0]);
-                Assert.Empty(DeviceNames(app));
-                Assert.Empty(points.Controls);
+                Assert.Equal(new object[] { "Dryer", "Heater" }, DeviceNames(app));
+                Assert.Equal(12, points.Controls.Count);
             }
+        }
+
+        /// <summary>
+        /// Types a device into the grid's new row as a user does: text through each cell's editing
+        /// control, Type and Number through their drop-downs, MAC left empty; then moves to row 0.
+        /// </summary>
+        private static void TypeNewDevice(Device device, DataGridView grid, string name, string ip)
+        {
+            int row = grid.NewRowIndex;
+            string[] texts = { name, "Room 2", null, null, ip, "2", null };
+            for (int i = 0; i < texts.Length; i++)
+            {
+                grid.CurrentCell = grid.Rows[row].Cells[i];
+                if (grid.Columns[i].Name == "Type" || grid.Columns[i].Name == "Number")
+                {
+                    ComboBox combo = Ui.Find<ComboBox>(device, "comboBox" + grid.Columns[i].Name);
+                    Assert.True(combo.Visible);
+                    Ui.Pick(combo, combo.Items.Count - 1);
+                }
+                else if (texts[i] != null)
+                {
+                    grid.BeginEdit(false);
+                    grid.EditingControl.Text = texts[i];
+                    grid.EndEdit();
+                }
+            }
+            grid.CurrentCell = grid.Rows[0].Cells[0];
         }
 
         private static void DeleteFirstRow(Device device, DataGridView grid)

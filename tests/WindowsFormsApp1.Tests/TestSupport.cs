@@ -93,6 +93,19 @@ namespace WindowsFormsApp1.Tests
         }
 
         /// <summary>
+        /// Picks an item from a drop-down's list as the user does: picking the item already shown raises
+        /// SelectedIndexChanged again, as it does under Windows and Mono.
+        /// </summary>
+        public static void Pick(ComboBox combo, int index)
+        {
+            if (combo.SelectedIndex == index)
+            {
+                typeof(ComboBox).GetMethod("OnSelectedIndexChanged", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo, new object[] { EventArgs.Empty });
+            }
+            combo.SelectedIndex = index;
+        }
+
+        /// <summary>
         /// Runs action; each modal dialog that opens meanwhile is handed once to answer, which must
         /// close it. Returns the dialogs in the order they opened.
         /// </summary>
