@@ -264,7 +264,8 @@ namespace WindowsFormsApp1
 
         private void dataGridView1_CellEndEdit(object sender, DataGridViewCellEventArgs e)
         {
-            if (oldvalue != dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value)
+            // Compared by value: the same text typed again is a new string, not a change.
+            if (!Equals(oldvalue, dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
             {
                 wws = true;
             }
@@ -414,7 +415,8 @@ namespace WindowsFormsApp1
         }
         private void comboBoxType_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (dataGridView1.CurrentCell != null)
+            // -1 is no model picked (the cell's type is not in the list): the cell keeps its value.
+            if (dataGridView1.CurrentCell != null && comboBoxType.SelectedIndex >= 0)
             {
                 // The Type items are DataRowView objects because the drop-down is bound to a
                 // DataTable.
@@ -427,22 +429,25 @@ namespace WindowsFormsApp1
         {
             //绘制背影
             e.DrawBackground();
+            // -1 is the edit portion with nothing picked: only the background.
+            if (e.Index < 0) return;
             //绘制字体 
-            e.Graphics.DrawString(comboBoxType.Items[e.Index].ToString(),
+            e.Graphics.DrawString(comboBoxType.GetItemText(comboBoxType.Items[e.Index]),
                 e.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
         }
         private void comboBoxNumber_DrawItem(object sender, DrawItemEventArgs e)
         {
             //绘制背影
             e.DrawBackground();
+            if (e.Index < 0) return;
             //绘制字体 
-            e.Graphics.DrawString(comboBoxNumber.Items[e.Index].ToString(),
+            e.Graphics.DrawString(comboBoxNumber.GetItemText(comboBoxNumber.Items[e.Index]),
                 e.Font, Brushes.Black, e.Bounds, StringFormat.GenericDefault);
         }
 
         private void comboBoxNumber_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (dataGridView1.CurrentCell != null)
+            if (dataGridView1.CurrentCell != null && comboBoxNumber.SelectedIndex >= 0)
             {
                 // The Number column stores the group name, not its numeric key.
                 string name = ((KeyValuePair<int,string>)comboBoxNumber.Items[comboBoxNumber.SelectedIndex]).Value;

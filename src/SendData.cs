@@ -70,14 +70,23 @@ namespace WindowsFormsApp1
 
                     n = clientSocket.Receive(ret, ret.Length, SocketFlags.None);
 
-                    knms += ByteToHexString(ret);
+                    // Only the n bytes received: a device that closes without answering gives "".
+                    knms += ByteToHexString(ret.Take(n).ToArray());
 
-                    string d = DateTime.Now.ToString("yyyy-MM-dd");
-                    string nn = "手动操作 时间:" + DateTime.Now.ToString() + "   发送数据:" + ccc.ToString() + "   设备名称：" + act_name + "   IP：" + Ip.ToString() + "   addr：" + act_addr +" 数值类型:" + type + "\r\n";
-                    StreamWriter w2 = File.AppendText(Directory.GetCurrentDirectory() + "\\LOG\\OpAct_log\\" + d + ".log");
-                    w2.Write(nn);
-                    w2.Flush();
-                    w2.Close();
+                    // A log that can't be written doesn't undo a write the device answered.
+                    try
+                    {
+                        string d = DateTime.Now.ToString("yyyy-MM-dd");
+                        string nn = "手动操作 时间:" + DateTime.Now.ToString() + "   发送数据:" + ccc.ToString() + "   设备名称：" + act_name + "   IP：" + Ip.ToString() + "   addr：" + act_addr +" 数值类型:" + type + "\r\n";
+                        StreamWriter w2 = File.AppendText(Directory.GetCurrentDirectory() + "\\LOG\\OpAct_log\\" + d + ".log");
+                        w2.Write(nn);
+                        w2.Flush();
+                        w2.Close();
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("出现错误！\n{0}\n\n", ex);
+                    }
 
                 }
                 catch (Exception ex)
@@ -484,7 +493,9 @@ namespace WindowsFormsApp1
         {
             Ip = bb; Addr = aa; ccc = cc; //IP值和数据值给IP数据
             String strResult = "";
-            float testdata = float.Parse(cc);
+            // The value is read with "." as its decimal point, whatever the machine's culture; a
+            // comma is refused, not taken for a thousands separator.
+            float testdata = float.Parse(cc, NumberStyles.Float, CultureInfo.InvariantCulture);
             byte[] intBuffer = BitConverter.GetBytes(testdata);
             if (BitConverter.IsLittleEndian)
                 Array.Reverse(intBuffer);
@@ -629,29 +640,48 @@ namespace WindowsFormsApp1
         {
             if (!String.IsNullOrEmpty(textBox1.Text))
             {
-                if (type == "INT16")
+                try
                 {
-                    initip4(aa, bb, Convert.ToInt16(textBox1.Text));
+                    if (type == "INT16")
+                    {
+                        initip4(aa, bb, Convert.ToInt16(textBox1.Text));
+                    }
+                    else if (type == "UINT16")
+                    {
+                        initip2(aa, bb, Convert.ToUInt16(textBox1.Text));
+                    }
+                    else if (type == "INT32_ABCD")
+                    {
+                        initip1(aa, bb, Convert.ToInt32(textBox1.Text), true);
+                    }
+                    else if (type == "INT32_CDAB")
+                    {
+                        initip1(aa, bb, Convert.ToInt32(textBox1.Text), false);
+                    }
+                    else if (type == "FLOAT_ABCD")
+                    {
+                        initip3(aa, bb, textBox1.Text, true);
+                    }
+                    else if (type == "FLOAT_CDAB")
+                    {
+                        initip3(aa, bb, textBox1.Text, false);
+                    }
                 }
-                else if (type == "UINT16")
+                catch (Exception ex) when (ex is FormatException || ex is OverflowException)
                 {
-                    initip2(aa, bb, Convert.ToUInt16(textBox1.Text));
-                }
-                else if (type == "INT32_ABCD")
-                {
-                    initip1(aa, bb, Convert.ToInt32(textBox1.Text), true);
-                }
-                else if (type == "INT32_CDAB")
-                {
-                    initip1(aa, bb, Convert.ToInt32(textBox1.Text), false);
-                }
-                else if (type == "FLOAT_ABCD")
-                {
-                    initip3(aa, bb, textBox1.Text, true);
-                }
-                else if (type == "FLOAT_CDAB")
-                {
-                    initip3(aa, bb, textBox1.Text, false);
+                    // Text that is no number of the point's type, or out of its range: the form
+                    // stays open for another value, as it does for an empty one.
+                    if (ConfigurationManager.AppSettings["CultureInfo"] == "en")
+                    {
+                        TanForm tanForm = new TanForm("Data format error");
+                        tanForm.ControlBox = false;
+                        tanForm.ShowDialog();
+                    }
+                    else
+                    {
+                        MessageBox.Show("数据格式错误");
+                    }
+                    return;
                 }
                 DialogResult = DialogResult.Cancel;
             }
@@ -697,7 +727,7 @@ namespace WindowsFormsApp1
                 string s1 = Convert.ToString(data[i], 16).PadLeft(2, '0');
                 w = w + s1;
             }
-            return w.Substring(0, 414);//返回前414个字符
+            return w.Substring(0, Math.Min(w.Length, 414));//返回前414个字符（不足时全部）
         }
         #endregion
 

@@ -1,8 +1,13 @@
 using System;
 using System.Collections.Concurrent;
 using System.Diagnostics;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -17,6 +22,9 @@ namespace WindowsFormsApp1.Tests
             {
                 BlockingCollection<string> writes = new BlockingCollection<string>();
                 Process device = StartDevice(writes);
+                // A culture whose decimal separator is a comma: "1.5" is still 1.5.
+                CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
                 try
                 {
                     XButton[] points = ShowPoints(app);
@@ -28,6 +36,7 @@ namespace WindowsFormsApp1.Tests
                 }
                 finally
                 {
+                    Thread.CurrentThread.CurrentCulture = culture;
                     device.Kill();
                 }
                 Assert.Equal(new[]
@@ -48,7 +57,7 @@ namespace WindowsFormsApp1.Tests
         }
 
         [Fact]
-        public void NoDeviceAndAnEmptyValueAreReported()
+        public void NoDeviceASilentDeviceAndAnEmptyOrBadValueAreReported()
         {
             using (AppFolder app = new AppFolder())
             {
@@ -57,9 +66,30 @@ namespace WindowsFormsApp1.Tests
                 Assert.Contains("Status:Connection failed", Form2.log.textBox1.Text);
                 Form2.log.textBox1.Clear();
 
+                Assert.Equal(new[] { "Data format error" }, Send(point, "abc"));
                 Assert.Equal(new[] { "Data cannot be empty" }, Send(point, ""));
                 Assert.Equal("", Form2.log.textBox1.Text);
                 Assert.Empty(Directory.GetFiles(Path.Combine(app.Path, "LOG", "OpAct_log")));
+
+                // A device that reads the request and closes without answering.
+                TcpListener silent = new TcpListener(IPAddress.Loopback, 502);
+                silent.Start();
+                Task.Run(() =>
+                {
+                    using (Socket socket = silent.AcceptSocket())
+                    {
+                        socket.Receive(new byte[12]);
+                    }
+                });
+                try
+                {
+                    Assert.Equal(new[] { "IP: 127.0.0.1 Connection failed" }, Send(point, "7"));
+                }
+                finally
+                {
+                    silent.Stop();
+                }
+                Assert.Contains("Status:Connection failed", Form2.log.textBox1.Text);
             }
         }
 
