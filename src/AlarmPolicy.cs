@@ -61,8 +61,9 @@ namespace WindowsFormsApp1
         /// </summary>
         public void ReFreshh()
         {
-            // The old rows are dropped first so a reload does not stack a second copy.
-            panel1.Controls.Clear();
+            // The old rows are disposed first, so a reload neither stacks a second copy nor keeps
+            // their window handles.
+            while (panel1.Controls.Count > 0) panel1.Controls[0].Dispose();
             DataSet ds = AH.GetDS(sql);
             // Starts at -1 because it is raised before use, so rows sit at y = 0, 80, 160 and so
             // on.

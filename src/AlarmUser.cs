@@ -167,6 +167,7 @@ namespace WindowsFormsApp1
             BindInfo keyValue = new BindInfo(frm_Add.Refresh_add);
             keyValue(Policy_ID());
             frm_Add.ShowDialog();
+            frm_Add.Dispose();
             if (lb_click != null)
                 lb_click(sender, e);
         }

@@ -51,7 +51,7 @@ namespace WindowsFormsApp1
         /// </summary>
         public void ReFreshh()
         {
-            panel1.Controls.Clear();
+            while (panel1.Controls.Count > 0) panel1.Controls[0].Dispose();
             DataTable dt = AH.GetDT(sql);
             for (int row = 0; row < dt.Rows.Count; row++)
             {

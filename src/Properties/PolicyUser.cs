@@ -316,6 +316,7 @@ namespace WindowsFormsApp1.Properties
             // The editor is loaded with this policy's ID before it is shown.
             bindInfo.Invoke(Policy_ID());
             addPolicy.ShowDialog();
+            addPolicy.Dispose();
             // Raised only after the modal editor closes, so listeners can reload changed data.
             lb_click?.Invoke(sender, e);
         }

@@ -21,7 +21,7 @@ namespace testQuartz
                 ISchedulerFactory sf = new StdSchedulerFactory();
                 if (scheduler == null)
                     scheduler = sf.GetScheduler().Result;
-                scheduler.Start();
+                scheduler.Start().Wait();
                 IJobDetail job = JobBuilder.Create<EmailJob>().WithIdentity("Ipjob", "Ipjobs").Build();
                 ITrigger trigger = null;
                 if (type == 0)
@@ -36,7 +36,8 @@ namespace testQuartz
             }
             catch (Exception e)
             {
-                // Any failure while building or scheduling is reported only as false.
+                // Any failure while starting, building or scheduling, a trigger that was never
+                // built (type other than 0) included, is reported only as false.
                 return false;
             }
             return true;

@@ -170,6 +170,8 @@ namespace WindowsFormsApp1.Tests
                 ITrigger trigger = new StdSchedulerFactory().GetScheduler().Result.GetTrigger(new TriggerKey("Iptrigger", "Ipjobs")).Result;
                 Assert.Equal(new DateTimeOffset(new DateTime(year, 6, 15, 8, 30, 0, DateTimeKind.Local)), trigger.GetNextFireTimeUtc());
                 Assert.False(TimeJob.init(0, 30, 8, 15, 3, 6, 2020));
+                // Only type 0 builds a trigger.
+                Assert.False(TimeJob.init(1, 30, 8, 15, 3, 6, year));
             }
             finally
             {
