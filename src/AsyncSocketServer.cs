@@ -79,6 +79,8 @@ namespace WindowsFormsApp1
             }
             catch (Exception)
             {
+                // A port already in use: the socket that could not bind is let go.
+                socketServer?.Close();
                 return false;
             }
             return true;
@@ -102,7 +104,7 @@ namespace WindowsFormsApp1
                         // 接收客户端连接
                         state.workSocket = clientSocket;
                         // 把客户端连接数据加到列表
-                        Clients.Add(state);
+                        lock (Clients) Clients.Add(state);
                         conn?.Invoke(clientSocket);
                         // 从客户端接收数据
                         clientSocket.BeginReceive(state.buffer, 0, state.buffer.Length, SocketFlags.None, new AsyncCallback(ReceiveCallback), state);
@@ -145,7 +147,7 @@ namespace WindowsFormsApp1
                 {
                     close?.Invoke(state.workSocket);
                     state.workSocket.Close();
-                    Clients.Remove(state);
+                    lock (Clients) Clients.Remove(state);
                 }
             }
             catch (Exception)
@@ -154,7 +156,7 @@ namespace WindowsFormsApp1
                 StateObject state = (StateObject)result.AsyncState;
                 close?.Invoke(state.workSocket);
                 state.workSocket.Close();
-                Clients.Remove(state);
+                lock (Clients) Clients.Remove(state);
             }
         }
         /// <summary>
@@ -166,9 +168,14 @@ namespace WindowsFormsApp1
             // Closing the listening socket unblocks Accept with an exception. IsRun is already
             // false by then, so the listener thread stops.
             socketServer.Close();
-            for (int i = 0; i < Clients.Count; i++)
-                Clients[i].workSocket.Close();
-            Clients.Clear();
+            // Closing a client ends its pending receive, whose callback removes it from Clients on
+            // another thread: the list is walked as a copy, under its lock.
+            lock (Clients)
+            {
+                foreach (StateObject client in Clients.ToArray())
+                    client.workSocket.Close();
+                Clients.Clear();
+            }
         }
         /// <summary>
         /// Builds a function 0x10 frame: address, function, big-endian start index, big-endian

@@ -7,11 +7,13 @@ namespace WindowsFormsApp1
     class PanelEnhanced : Panel
     {
         /// <summary>
-        /// Left empty so the background is not erased before OnPaint, which avoids flicker when the
-        /// image is drawn.
+        /// With an image the background is not erased before OnPaint, which avoids flicker when the
+        /// image is drawn; without one it is painted as usual.
         /// </summary>
         protected override void OnPaintBackground(PaintEventArgs e)
         {
+            if (this.BackgroundImage == null)
+                base.OnPaintBackground(e);
         }
         protected override void OnPaint(PaintEventArgs e)
         {

@@ -81,16 +81,16 @@ namespace WindowsFormsApp1
                             if (MP.X >= P.X)
                                 Now_MOVEENUM = ContorlMove.Top;
                         }
-                        // Later checks override earlier ones, so a right or bottom hit wins over a
-                        // left or top hit near a corner.
+                        // As on hover, the first edge that matches (left, top, right, bottom) wins, so
+                        // near a corner the drag resizes the edge whose cursor was shown.
                         P = FORM.PointToScreen(new Point(CON.Location.X + CON.Width, CON.Location.Y));
-                        if (MP.X > P.X - 5 && MP.X < P.X + 5)
+                        if (Now_MOVEENUM == ContorlMove.All && MP.X > P.X - 5 && MP.X < P.X + 5)
                         {
                             if (MP.Y >= P.Y)
                                 Now_MOVEENUM = ContorlMove.Right;
                         }
                         P = FORM.PointToScreen(new Point(CON.Location.X, CON.Location.Y + CON.Height));
-                        if (MP.Y > P.Y - 5 && MP.Y < P.Y + 5)
+                        if (Now_MOVEENUM == ContorlMove.All && MP.Y > P.Y - 5 && MP.Y < P.Y + 5)
                         {
                             if (MP.X >= P.X)
                                 Now_MOVEENUM = ContorlMove.Down;

@@ -14,6 +14,10 @@ namespace WindowsFormsApp1
         /// </summary>
         private static ManualResetEvent TimeoutObject = new ManualResetEvent(false);
         private static bool IsConnectionSuccessful = false;
+        /// <summary>
+        /// The socket of the Connect call now waiting; a callback for any other socket is late.
+        /// </summary>
+        private static Socket pending;
 
         /// <summary>
         /// 连接远程的socket超时
@@ -26,8 +30,12 @@ namespace WindowsFormsApp1
         {
             // Reset before BeginConnect so a Set left over from an earlier call cannot end this
             // wait at once.
-            TimeoutObject.Reset();
-            socketexception = null;
+            lock (TimeoutObject)
+            {
+                pending = socketClient;
+                TimeoutObject.Reset();
+                socketexception = null;
+            }
 
             socketClient.BeginConnect(remoteEndPoint, new AsyncCallback(CallBackMethod), (object)socketClient);
 
@@ -53,28 +61,35 @@ namespace WindowsFormsApp1
         /// <param name="asyncresult">IAsyncResult</param>
         private static void CallBackMethod(IAsyncResult asyncresult)
         {
-            try
+            // A connect that timed out may call back after a later Connect began: that callback
+            // leaves the flag and the handle to the later call.
+            lock (TimeoutObject)
             {
-                // Cleared first so a failed EndConnect never leaves a true from an earlier
-                // connection.
-                IsConnectionSuccessful = false;
-                Socket socketclient = asyncresult.AsyncState as Socket;
-
-                if (socketclient != null)
+                if (asyncresult.AsyncState != pending)
+                    return;
+                try
                 {
-                    socketclient.EndConnect(asyncresult);
-                    IsConnectionSuccessful = true;
+                    // Cleared first so a failed EndConnect never leaves a true from an earlier
+                    // connection.
+                    IsConnectionSuccessful = false;
+                    Socket socketclient = asyncresult.AsyncState as Socket;
+
+                    if (socketclient != null)
+                    {
+                        socketclient.EndConnect(asyncresult);
+                        IsConnectionSuccessful = true;
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                IsConnectionSuccessful = false;
-                socketexception = ex;
-            }
-            finally
-            {
-                // Signals in finally so the waiting Connect wakes on success and on failure alike.
-                TimeoutObject.Set();
+                catch (Exception ex)
+                {
+                    IsConnectionSuccessful = false;
+                    socketexception = ex;
+                }
+                finally
+                {
+                    // Signals in finally so the waiting Connect wakes on success and on failure alike.
+                    TimeoutObject.Set();
+                }
             }
         }
     }

@@ -14,6 +14,10 @@ namespace WindowsFormsApp1
         /// </summary>
         private static ManualResetEvent TimeoutObject = new ManualResetEvent(false);
         private static bool IsConnectionSuccessful = false;
+        /// <summary>
+        /// The socket of the Connect call now waiting; a callback for any other socket is late.
+        /// </summary>
+        private static Socket pending;
 
         /// <summary>
         /// 连接远程的socket超时
@@ -26,8 +30,12 @@ namespace WindowsFormsApp1
         {
             // Reset before starting, otherwise a leftover Set from the last call would report this
             // connect as finished.
-            TimeoutObject.Reset();
-            socketexception = null;
+            lock (TimeoutObject)
+            {
+                pending = socketClient;
+                TimeoutObject.Reset();
+                socketexception = null;
+            }
 
             socketClient.BeginConnect(remoteEndPoint, new AsyncCallback(CallBackMethod), (object)socketClient);
 
@@ -53,27 +61,34 @@ namespace WindowsFormsApp1
         /// <param name="asyncresult">IAsyncResult</param>
         private static void CallBackMethod(IAsyncResult asyncresult)
         {
-            try
+            // A connect that timed out may call back after a later Connect began: that callback
+            // leaves the flag and the handle to the later call.
+            lock (TimeoutObject)
             {
-                // Start from false so only a successful EndConnect in this call can mark success.
-                IsConnectionSuccessful = false;
-                Socket socketclient = asyncresult.AsyncState as Socket;
-
-                if (socketclient != null)
+                if (asyncresult.AsyncState != pending)
+                    return;
+                try
                 {
-                    socketclient.EndConnect(asyncresult);
-                    IsConnectionSuccessful = true;
+                    // Start from false so only a successful EndConnect in this call can mark success.
+                    IsConnectionSuccessful = false;
+                    Socket socketclient = asyncresult.AsyncState as Socket;
+
+                    if (socketclient != null)
+                    {
+                        socketclient.EndConnect(asyncresult);
+                        IsConnectionSuccessful = true;
+                    }
                 }
-            }
-            catch (Exception ex)
-            {
-                IsConnectionSuccessful = false;
-                socketexception = ex;
-            }
-            finally
-            {
-                // Set in finally so Connect is released whether EndConnect threw or not.
-                TimeoutObject.Set();
+                catch (Exception ex)
+                {
+                    IsConnectionSuccessful = false;
+                    socketexception = ex;
+                }
+                finally
+                {
+                    // Set in finally so Connect is released whether EndConnect threw or not.
+                    TimeoutObject.Set();
+                }
             }
         }
     }

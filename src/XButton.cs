@@ -66,6 +66,7 @@ namespace WindowsFormsApp1
                     drawFormat.LineAlignment = StringAlignment.Near;
                     Font f1 = new Font(this.Font.FontFamily, 9, FontStyle.Regular);
                     pevent.Graphics.DrawString(LeftText, f1, brush, r, drawFormat);
+                    f1.Dispose();
 
                     // RightText goes in the bottom-right corner.
                     drawFormat.Alignment = StringAlignment.Far;

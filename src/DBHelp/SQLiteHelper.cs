@@ -104,8 +104,10 @@ namespace WindowsFormsApp1.DBHelp
             {
                 Open(cnn);
                 com = new SQLiteCommand(strSql, cnn);
-                // True when the query yields at least one row.
-                return com.ExecuteReader().Read();
+                // True when the query yields at least one row; the reader is closed before the
+                // command and connection.
+                using (SQLiteDataReader reader = com.ExecuteReader())
+                    return reader.Read();
             }
             catch (System.Exception ex)
             {
@@ -168,6 +170,8 @@ namespace WindowsFormsApp1.DBHelp
             }
             catch (System.Exception ex)
             {
+                // No reader was returned to close it: the connection is closed here.
+                Close(cnn);
                 throw new Exception(ex.Message);
             }
             finally
