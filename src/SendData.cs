@@ -27,22 +27,22 @@ namespace WindowsFormsApp1
             ApplyResource(this);
             InitializeComponent();
         }
-        public static String bb = ""; //IP
-        public static String aa = "";//addr
+        public static String deviceIp = ""; //IP
+        public static String hexAddr = "";//addr
         public static String act_addr = "";//地址
         public static String act_name = "";//名称
         public static String type;//类型
         private static String Ip = "";//IP
         private static String Addr = "";
-        private static String ccc = "";//数据
-        public SendData(String addr, String name, String aaa, String bbb, String type1)
+        private static String Data = "";//数据
+        public SendData(String addr, String name, String hex, String ip, String valueType)
         {
             InitializeComponent();
             act_addr = addr;
             act_name = name;
-            type = type1;
-            aa = aaa;
-            bb = bbb;
+            type = valueType;
+            hexAddr = hex;
+            deviceIp = ip;
         }
 
         private static ComponentResourceManager res;
@@ -52,14 +52,12 @@ namespace WindowsFormsApp1
         private System.Windows.Forms.TextBox textBox1;
         private System.ComponentModel.IContainer components = null;
         #region  发送报文
-        //7.2发送报文
-        public static string SendPack1(Socket clientSocket, string sendCodeMeg)
+        public static string SendPack(Socket clientSocket, string msg)
         {
             try
             {
-                var msg = sendCodeMeg;
                 byte[] msgBuffer = HexString(msg); //十六进制字符串转换为字节数组
-                string knms = null;//返回值
+                string reply = null;//返回值
                 try
                 {
                     Console.WriteLine("发送报文：{0}", msg);
@@ -71,17 +69,17 @@ namespace WindowsFormsApp1
                     n = clientSocket.Receive(ret, ret.Length, SocketFlags.None);
 
                     // Only the n bytes received: a device that closes without answering gives "".
-                    knms += ByteToHexString(ret.Take(n).ToArray());
+                    reply += ByteToHexString(ret.Take(n).ToArray());
 
                     // A log that can't be written doesn't undo a write the device answered.
                     try
                     {
-                        string d = DateTime.Now.ToString("yyyy-MM-dd");
-                        string nn = "手动操作 时间:" + DateTime.Now.ToString() + "   发送数据:" + ccc.ToString() + "   设备名称：" + act_name + "   IP：" + Ip.ToString() + "   addr：" + act_addr +" 数值类型:" + type + "\r\n";
-                        StreamWriter w2 = File.AppendText(Directory.GetCurrentDirectory() + "\\LOG\\OpAct_log\\" + d + ".log");
-                        w2.Write(nn);
-                        w2.Flush();
-                        w2.Close();
+                        string date = DateTime.Now.ToString("yyyy-MM-dd");
+                        string line = "手动操作 时间:" + DateTime.Now.ToString() + "   发送数据:" + Data + "   设备名称：" + act_name + "   IP：" + Ip + "   addr：" + act_addr +" 数值类型:" + type + "\r\n";
+                        StreamWriter writer = File.AppendText(Directory.GetCurrentDirectory() + "\\LOG\\OpAct_log\\" + date + ".log");
+                        writer.Write(line);
+                        writer.Flush();
+                        writer.Close();
                     }
                     catch (Exception ex)
                     {
@@ -92,16 +90,16 @@ namespace WindowsFormsApp1
                 catch (Exception ex)
                 {
                     Console.WriteLine("出现错误！\n{0}\n\n", ex);
-                    knms = null;
+                    reply = null;
                 }
 
-                if (knms != null)
+                if (reply != null)
                 {
                     Console.WriteLine("获取成功！");
                 }
 
                 clientSocket.Close();//关闭通道
-                return knms;//返回接收到的报文
+                return reply;//返回接收到的报文
 
             }
             catch
@@ -112,12 +110,11 @@ namespace WindowsFormsApp1
         }
         #endregion
         //换
-        public string initip1(string aa, string bb, int cc,bool isimportant)
+        public string WriteInt32(string hexAddr, string deviceIp, int value,bool abcd)
         {
-            Ip = bb; Addr = aa; ccc = cc.ToString(); //IP值和数据值给IP数据
-            int testdata = cc;
+            Ip = deviceIp; Addr = hexAddr; Data = value.ToString(); //IP值和数据值给IP数据
             String strResult = "";
-            byte[] intBuffer = BitConverter.GetBytes(testdata);
+            byte[] intBuffer = BitConverter.GetBytes(value);
             if (BitConverter.IsLittleEndian)
                 Array.Reverse(intBuffer);
             String[] intString = BitConverter.ToString(intBuffer).Split(new char[] { '-' });
@@ -125,22 +122,22 @@ namespace WindowsFormsApp1
             {
                 strResult += intString[i];
             }
-            string s3 = strResult.Substring(0, 4);//C51E
-            string s4 = strResult.Substring(4, 4);//3F51
+            string high = strResult.Substring(0, 4);//C51E
+            string low = strResult.Substring(4, 4);//3F51
 
             string result = "";
-            if (isimportant)
+            if (abcd)
             {
-                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + aa + " 00 02 04 " + s3 + " " + s4; //这个是拼接发送的数据
+                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + hexAddr + " 00 02 04 " + high + " " + low; //这个是拼接发送的数据
             }
             else
             {
-                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + aa + " 00 02 04 " + s4 + " " + s3;
+                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + hexAddr + " 00 02 04 " + low + " " + high;
             }
 
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//创建Socket对象
 
-            IPAddress ip = IPAddress.Parse(bb);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
+            IPAddress ip = IPAddress.Parse(deviceIp);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
             Socket tsocket = TimeoutSocket.Connect(socket, new IPEndPoint(ip, 502), 3000); //超时3000的socket//尝试通过IP和端口号连接服务端
 
             if (tsocket == null)
@@ -150,19 +147,19 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:Connection failed"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                     }
@@ -172,28 +169,28 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:连接失败"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                     }
                 }
                 return "nok";
             }
             else
             {
-                if (!String.IsNullOrEmpty(SendPack1(tsocket, result))) //执行发送
+                if (!String.IsNullOrEmpty(SendPack(tsocket, result))) //执行发送
                 {
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:" + result
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
@@ -208,19 +205,19 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:Connection failed"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                             }
@@ -230,28 +227,28 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:连接失败"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                             }
                         }
                     return "nok";
                 }
             }
         }
-        public string initip2(string aa, string bb, ushort cc)
+        public string WriteUInt16(string hexAddr, string deviceIp, ushort value)
         {
-            Ip = bb; Addr = aa; ccc = cc.ToString(); //IP值和数据值给IP数据
+            Ip = deviceIp; Addr = hexAddr; Data = value.ToString(); //IP值和数据值给IP数据
             String strResult = "";
-            byte[] intBuffer = BitConverter.GetBytes(cc);
+            byte[] intBuffer = BitConverter.GetBytes(value);
             if (BitConverter.IsLittleEndian)
                 Array.Reverse(intBuffer);
             String[] intString = BitConverter.ToString(intBuffer).Split(new char[] { '-' });
@@ -259,10 +256,10 @@ namespace WindowsFormsApp1
             {
                 strResult += intString[i];
             }
-            string result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 06 01 06 " + aa + " " + strResult.Insert(2, " "); //这个是拼接发送的数据
+            string result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 06 01 06 " + hexAddr + " " + strResult.Insert(2, " "); //这个是拼接发送的数据
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//创建Socket对象
 
-            IPAddress ip = IPAddress.Parse(bb);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
+            IPAddress ip = IPAddress.Parse(deviceIp);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
             Socket tsocket = TimeoutSocket.Connect(socket, new IPEndPoint(ip, 502), 3000); //超时3000的socket//尝试通过IP和端口号连接服务端
             if (tsocket == null)
             {
@@ -271,19 +268,19 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:Connection failed"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                     }
@@ -293,28 +290,28 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:连接失败"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                     }
                 }
                 return "nok";
             }
             else
             {
-                if (!String.IsNullOrEmpty(SendPack1(tsocket, result))) //执行发送
+                if (!String.IsNullOrEmpty(SendPack(tsocket, result))) //执行发送
                 {
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:" + result
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
@@ -329,19 +326,19 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:Connection failed"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                             }
@@ -351,28 +348,28 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:连接失败"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                             }
                         }
                     return "nok";
                 }
             }
         }
-        public string initip4(string aa, string bb, short cc)
+        public string WriteInt16(string hexAddr, string deviceIp, short value)
         {
-            Ip = bb; Addr = aa; ccc = cc.ToString(); //IP值和数据值给IP数据
+            Ip = deviceIp; Addr = hexAddr; Data = value.ToString(); //IP值和数据值给IP数据
             String strResult = "";
-            byte[] intBuffer = BitConverter.GetBytes(cc);
+            byte[] intBuffer = BitConverter.GetBytes(value);
             if (BitConverter.IsLittleEndian)
                 Array.Reverse(intBuffer);
             String[] intString = BitConverter.ToString(intBuffer).Split(new char[] { '-' });
@@ -380,10 +377,10 @@ namespace WindowsFormsApp1
             {
                 strResult += intString[i];
             }
-            string result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 06 01 06 " + aa + " " + strResult.Insert(2, " "); //这个是拼接发送的数据
+            string result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 06 01 06 " + hexAddr + " " + strResult.Insert(2, " "); //这个是拼接发送的数据
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//创建Socket对象
 
-            IPAddress ip = IPAddress.Parse(bb);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
+            IPAddress ip = IPAddress.Parse(deviceIp);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
             Socket tsocket = TimeoutSocket.Connect(socket, new IPEndPoint(ip, 502), 3000); //超时3000的socket//尝试通过IP和端口号连接服务端
             if (tsocket == null)
             {
@@ -392,19 +389,19 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:Connection failed"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                     }
@@ -414,28 +411,28 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:连接失败"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                     }
                 }
                 return "nok";
             }
             else
             {
-                if (!String.IsNullOrEmpty(SendPack1(tsocket, result))) //执行发送
+                if (!String.IsNullOrEmpty(SendPack(tsocket, result))) //执行发送
                 {
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:" + result
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
@@ -450,19 +447,19 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:Connection failed"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                             }
@@ -472,31 +469,31 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:连接失败"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                             }
                         }
                     return "nok";
                 }
             }
         }
-        public string initip3(string aa, string bb, string cc, bool isimportant)
+        public string WriteFloat(string hexAddr, string deviceIp, string value, bool abcd)
         {
-            Ip = bb; Addr = aa; ccc = cc; //IP值和数据值给IP数据
+            Ip = deviceIp; Addr = hexAddr; Data = value; //IP值和数据值给IP数据
             String strResult = "";
             // The value is read with "." as its decimal point, whatever the machine's culture; a
             // comma is refused, not taken for a thousands separator.
-            float testdata = float.Parse(cc, NumberStyles.Float, CultureInfo.InvariantCulture);
-            byte[] intBuffer = BitConverter.GetBytes(testdata);
+            float number = float.Parse(value, NumberStyles.Float, CultureInfo.InvariantCulture);
+            byte[] intBuffer = BitConverter.GetBytes(number);
             if (BitConverter.IsLittleEndian)
                 Array.Reverse(intBuffer);
             String[] intString = BitConverter.ToString(intBuffer).Split(new char[] { '-' });
@@ -504,22 +501,22 @@ namespace WindowsFormsApp1
             {
                 strResult += intString[i];
             }
-            string s3 = strResult.Substring(0, 4);//C51E
-            string s4 = strResult.Substring(4, 4);//3F51
+            string high = strResult.Substring(0, 4);//C51E
+            string low = strResult.Substring(4, 4);//3F51
 
             string result = "";
-            if (isimportant)
+            if (abcd)
             {
-                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + aa + " 00 02 04 " + s3 + " " + s4; //这个是拼接发送的数据
+                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + hexAddr + " 00 02 04 " + high + " " + low; //这个是拼接发送的数据
             }
             else
             {
-                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + aa + " 00 02 04 " + s4 + " " + s3;
+                result = Form2.countnum1[1] + " " + Form2.countnum1[0] + " 00 00 00 0b 01 10 " + hexAddr + " 00 02 04 " + low + " " + high;
             }
 
             Socket socket = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);//创建Socket对象
 
-            IPAddress ip = IPAddress.Parse(bb);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
+            IPAddress ip = IPAddress.Parse(deviceIp);// IPAddress类包含计算机在Internet协议（IP）网络上的地址
             Socket tsocket = TimeoutSocket.Connect(socket, new IPEndPoint(ip, 502), 3000); //超时3000的socket//尝试通过IP和端口号连接服务端
 
             if (tsocket == null)
@@ -529,19 +526,19 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:Connection failed"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                        TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                         tanForm.ControlBox = false;
                         tanForm.ShowDialog();
                     }
@@ -551,28 +548,28 @@ namespace WindowsFormsApp1
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
                         Form2.log.TopMost = false;
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:连接失败"
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                             + "\r\n");
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                         Form2.log.TopMost = true;
                     }
                     else
                     {
-                        MessageBox.Show("IP:" + bb + "连接失败");
+                        MessageBox.Show("IP:" + deviceIp + "连接失败");
                     }
                 }
                 return "nok";
             }
             else
             {
-                if (!String.IsNullOrEmpty(SendPack1(tsocket, result))) //执行发送
+                if (!String.IsNullOrEmpty(SendPack(tsocket, result))) //执行发送
                 {
                     if (Form2.log != null && !Form2.log.IsDisposed)
                     {
-                        Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                        Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                             + "\r\nType:send"
                             + "\r\nStatus:" + result
                             + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
@@ -587,19 +584,19 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:Connection failed"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                TanForm tanForm = new TanForm("IP: " + bb +" Connection failed");
+                                TanForm tanForm = new TanForm("IP: " + deviceIp +" Connection failed");
                                 tanForm.ControlBox = false;
                                 tanForm.ShowDialog();
                             }
@@ -609,17 +606,17 @@ namespace WindowsFormsApp1
                             if (Form2.log != null && !Form2.log.IsDisposed)
                             {
                                 Form2.log.TopMost = false;
-                                Form2.log.textBox1.AppendText("\r\nIP:" + bb
+                                Form2.log.textBox1.AppendText("\r\nIP:" + deviceIp
                                     + "\r\nType:send"
                                     + "\r\nStatus:连接失败"
                                     + "\r\nTime:" + DateTime.Now.ToString("yyyy/MM/dd HH:mm:ss")
                                     + "\r\n");
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                                 Form2.log.TopMost = true;
                             }
                             else
                             {
-                                MessageBox.Show("IP:" + bb + "连接失败");
+                                MessageBox.Show("IP:" + deviceIp + "连接失败");
                             }
                         }
                     return "nok";
@@ -644,27 +641,27 @@ namespace WindowsFormsApp1
                 {
                     if (type == "INT16")
                     {
-                        initip4(aa, bb, Convert.ToInt16(textBox1.Text));
+                        WriteInt16(hexAddr, deviceIp, Convert.ToInt16(textBox1.Text));
                     }
                     else if (type == "UINT16")
                     {
-                        initip2(aa, bb, Convert.ToUInt16(textBox1.Text));
+                        WriteUInt16(hexAddr, deviceIp, Convert.ToUInt16(textBox1.Text));
                     }
                     else if (type == "INT32_ABCD")
                     {
-                        initip1(aa, bb, Convert.ToInt32(textBox1.Text), true);
+                        WriteInt32(hexAddr, deviceIp, Convert.ToInt32(textBox1.Text), true);
                     }
                     else if (type == "INT32_CDAB")
                     {
-                        initip1(aa, bb, Convert.ToInt32(textBox1.Text), false);
+                        WriteInt32(hexAddr, deviceIp, Convert.ToInt32(textBox1.Text), false);
                     }
                     else if (type == "FLOAT_ABCD")
                     {
-                        initip3(aa, bb, textBox1.Text, true);
+                        WriteFloat(hexAddr, deviceIp, textBox1.Text, true);
                     }
                     else if (type == "FLOAT_CDAB")
                     {
-                        initip3(aa, bb, textBox1.Text, false);
+                        WriteFloat(hexAddr, deviceIp, textBox1.Text, false);
                     }
                 }
                 catch (Exception ex) when (ex is FormatException || ex is OverflowException)
@@ -701,7 +698,6 @@ namespace WindowsFormsApp1
         }
         #region 转换编码函数
         #region 空格十六进制字符串转换为字节数组
-        //7.1十六进制字符串转换为字节数组
         private static byte[] HexString(string hs)//定义静态十六进制字符串转为byte类型数组的方法
         {
             hs = hs.Replace(" ", "");//去掉字符串中的空格
