@@ -15,26 +15,26 @@ namespace WindowsFormsApp1
         public delegate void Refresh();
         public event Refresh myRefresh;
         static private ComponentResourceManager res;
-        Dictionary<int, string> kvDictonary = new Dictionary<int, string>();
-        private Boolean wws = false;
+        Dictionary<int, string> groups = new Dictionary<int, string>();
+        private Boolean changed = false;
         private object oldvalue;
         public Device()
         {
             InitializeComponent();
             ApplyResource(this);
-            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
-            string sql12 = "select distinct DeviceName from [Model]";
-            DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
+            SqLiteHelper sqlHelper = new SqLiteHelper();
+            string sql = "select distinct DeviceName from [Model]";
+            DataSet ds = sqlHelper.GetDS(sql);
             comboBoxType.DisplayMember = "DeviceName";
             comboBoxType.ValueMember = "DeviceName";
             //添加数据
-            comboBoxType.DataSource = dss1.Tables[0];
+            comboBoxType.DataSource = ds.Tables[0];
             // The group dictionary is filled before it is bound below, so the drop-down gets the
             // whole tree when it is created.
-            wws1("ALL");
-            BindingSource xBindingSource = new BindingSource();
-            xBindingSource.DataSource = kvDictonary;
-            comboBoxNumber.DataSource = xBindingSource;
+            AddGroups("ALL");
+            BindingSource bindingSource = new BindingSource();
+            bindingSource.DataSource = groups;
+            comboBoxNumber.DataSource = bindingSource;
             comboBoxNumber.DisplayMember = "Value";
             comboBoxNumber.ValueMember = "Key";
             // The drop-downs become children of the grid, so the cell rectangles, which are
@@ -51,45 +51,45 @@ namespace WindowsFormsApp1
         /// Count + 1. For example, ALL with children A and B, where A has child A1, gives 1:ALL,
         /// 2:A, 3:A1, 4:B.
         /// </summary>
-        public void wws1(String name)
+        public void AddGroups(String name)
         {
-            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
+            SqLiteHelper sqlHelper = new SqLiteHelper();
             // The name is placed in a quoted literal, so its single quotes are doubled.
-            string sql12 = "select * from [Configuration] where ParentCode='" + (name ?? "").Replace("'", "''") + "'";
-            DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
-            if (dss1 != null && dss1.Tables.Count > 0)
+            string sql = "select * from [Configuration] where ParentCode='" + (name ?? "").Replace("'", "''") + "'";
+            DataSet ds = sqlHelper.GetDS(sql);
+            if (ds != null && ds.Tables.Count > 0)
             {
-                if (dss1.Tables[0].Rows.Count > 0)
+                if (ds.Tables[0].Rows.Count > 0)
                 {
-                    kvDictonary.Add(kvDictonary.Count + 1, name);
-                    for (int i = 0; i < dss1.Tables[0].Rows.Count; i++)
+                    groups.Add(groups.Count + 1, name);
+                    for (int i = 0; i < ds.Tables[0].Rows.Count; i++)
                     {
                         // Column 2 of a child row is used as that child's own code for the next
                         // level.
-                        wws1(dss1.Tables[0].Rows[i][2].ToString());
+                        AddGroups(ds.Tables[0].Rows[i][2].ToString());
                     }
                 }
                 else
                 {
-                    kvDictonary.Add(kvDictonary.Count + 1, name);
+                    groups.Add(groups.Count + 1, name);
                 }
             }
         }
 
         public void initdata()
         {
-            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
-            string sql12 = "select DeviceName, Location, Type, MAC, IP, Series, [Number] from [Device]";
-            DataSet dss1 = m_sqllDataHelper.GetDS(sql12);
-            if (dss1 != null && dss1.Tables.Count > 0)
+            SqLiteHelper sqlHelper = new SqLiteHelper();
+            string sql = "select DeviceName, Location, Type, MAC, IP, Series, [Number] from [Device]";
+            DataSet ds = sqlHelper.GetDS(sql);
+            if (ds != null && ds.Tables.Count > 0)
             {
                 // The grid is filled by hand, not bound: under Mono a bound grid adds stray blank rows
                 // for its new row and loses a row when bound again. The current cell is let go first:
                 // left on the new row, Mono makes no new row after the refill and hides the last device.
                 dataGridView1.CurrentCell = null;
                 dataGridView1.Columns.Clear();
-                foreach (DataColumn column in dss1.Tables[0].Columns) dataGridView1.Columns.Add(column.ColumnName, column.ColumnName);
-                foreach (DataRow row in dss1.Tables[0].Rows) dataGridView1.Rows.Add(row.ItemArray);
+                foreach (DataColumn column in ds.Tables[0].Columns) dataGridView1.Columns.Add(column.ColumnName, column.ColumnName);
+                foreach (DataRow row in ds.Tables[0].Rows) dataGridView1.Rows.Add(row.ItemArray);
             }
             // Header texts are looked up by column name, so these names must match the columns
             // selected above.
@@ -147,43 +147,43 @@ namespace WindowsFormsApp1
 
         public void changedata()
         {
-            SqLiteHelper m_sqllDataHelper = new SqLiteHelper();
-            string tests = "";
+            SqLiteHelper sqlHelper = new SqLiteHelper();
+            string values = "";
             // Rows.Count - 1 leaves out the new-row placeholder at the bottom of the grid, so only
             // real rows are turned into value tuples.
-            for (int j1 = 0; j1 < dataGridView1.Rows.Count - 1; j1++)
+            for (int row = 0; row < dataGridView1.Rows.Count - 1; row++)
             {
-                for (int m = 0; m < dataGridView1.Columns.Count; m++)
+                for (int col = 0; col < dataGridView1.Columns.Count; col++)
                 {
-                    if (m == 0)
+                    if (col == 0)
                     {
-                        tests += "(";
+                        values += "(";
                     }
-                    if (m < dataGridView1.Columns.Count - 1)
+                    if (col < dataGridView1.Columns.Count - 1)
                     {
                         // Each value is quoted and its single quotes doubled so it can sit inside
                         // a SQL string literal. Values follow grid column order, which comes from
                         // the select in initdata.
-                        tests += "'" + Convert.ToString(dataGridView1.Rows[j1].Cells[m].Value).Replace("'", "''") + "',";
+                        values += "'" + Convert.ToString(dataGridView1.Rows[row].Cells[col].Value).Replace("'", "''") + "',";
                     }
                     else
                     {
-                        tests += "'" + Convert.ToString(dataGridView1.Rows[j1].Cells[m].Value).Replace("'", "''") + "')";
+                        values += "'" + Convert.ToString(dataGridView1.Rows[row].Cells[col].Value).Replace("'", "''") + "')";
                         // A comma goes only between tuples. With 3 real rows plus the placeholder,
                         // Rows.Count is 4, so commas follow rows 0 and 1 but not row 2.
-                        if (j1 < dataGridView1.Rows.Count - 2)
+                        if (row < dataGridView1.Rows.Count - 2)
                         {
-                            tests += ",";
+                            values += ",";
                         }
                     }
                 }
             }
-            // Only the placeholder is left, so the table is emptied. In this case tests stays "",
+            // Only the placeholder is left, so the table is emptied. In this case values stays "",
             // so the insert block below is skipped.
             if (dataGridView1.Rows.Count == 1)
             {
                 string sql = "delete from [Device]";
-                m_sqllDataHelper.RunSql(sql);
+                sqlHelper.RunSql(sql);
                 // Any setting other than "en" shows the Chinese message.
                 if (ConfigurationManager.AppSettings["CultureInfo"]== "en")
                 {
@@ -195,18 +195,18 @@ namespace WindowsFormsApp1
                     MessageBox.Show("保存成功");
                 }
                 initdata();
-                wws = false;
+                changed = false;
             }
-            if (tests != "")
+            if (values != "")
             {
-                SqlInsert sqlinsert1 = new SqlInsert();
+                SqlInsert sqlInsert = new SqlInsert();
                 // Saving replaces the whole table with what the grid shows: every stored row is
                 // deleted, then all grid rows are inserted again.
                 string sql = "delete from [Device]";
-                m_sqllDataHelper.RunSql(sql);
-                string sql1 = sqlinsert1.Insertsql("Device", tests);
-                int aa = m_sqllDataHelper.RunSql(sql1);
-                if (aa > 0)
+                sqlHelper.RunSql(sql);
+                string sql1 = sqlInsert.Insertsql("Device", values);
+                int count = sqlHelper.RunSql(sql1);
+                if (count > 0)
                 {
                     if (ConfigurationManager.AppSettings["CultureInfo"] == "en")
                     {
@@ -217,7 +217,7 @@ namespace WindowsFormsApp1
                     else {
                         MessageBox.Show("保存成功");
                     }
-                    wws = false;
+                    changed = false;
                 }
 
             }
@@ -243,7 +243,7 @@ namespace WindowsFormsApp1
                 if (tagIndex == (dataGridView1.Rows.Count - 1)) { continue; }; // the new-row placeholder cannot be removed
                 dataGridView1.Rows.RemoveAt(tagIndex);
                 // Marks unsaved changes, so closing the form asks whether to save.
-                wws = true;
+                changed = true;
             }
 
         }
@@ -267,7 +267,7 @@ namespace WindowsFormsApp1
             // Compared by value: the same text typed again is a new string, not a change.
             if (!Equals(oldvalue, dataGridView1.Rows[e.RowIndex].Cells[e.ColumnIndex].Value))
             {
-                wws = true;
+                changed = true;
             }
         }
         /// <summary>
@@ -279,7 +279,7 @@ namespace WindowsFormsApp1
             changedata();
             myRefresh.Invoke();
             initdata();
-            wws = false;
+            changed = false;
             DialogResult = DialogResult.Cancel;
         }
 
@@ -287,9 +287,9 @@ namespace WindowsFormsApp1
         /// Drops pending changes without saving. The flag is cleared so closing the form does not
         /// prompt.
         /// </summary>
-        public void reload1()
+        public void discard()
         {
-            wws = false;
+            changed = false;
             DialogResult = DialogResult.Cancel;
         }
 
@@ -299,7 +299,7 @@ namespace WindowsFormsApp1
 
             // Asks only when changes are pending. Either answer clears the flag, and only OK saves
             // and triggers the caller's refresh.
-            if (wws)
+            if (changed)
             {
                 if (ConfigurationManager.AppSettings["CultureInfo"] == "en")
                 {
@@ -310,12 +310,12 @@ namespace WindowsFormsApp1
                         changedata();
                         myRefresh.Invoke();
                         initdata();
-                        wws = false;
+                        changed = false;
                         DialogResult = DialogResult.Cancel;
                     }
                     else
                     {
-                        wws = false;
+                        changed = false;
                         DialogResult = DialogResult.Cancel;
                     }
                 }
@@ -327,12 +327,12 @@ namespace WindowsFormsApp1
                         changedata();
                         myRefresh.Invoke();
                         initdata();
-                        wws = false;
+                        changed = false;
                         DialogResult = DialogResult.Cancel;
                     }
                     else
                     {
-                        wws = false;
+                        changed = false;
                         DialogResult = DialogResult.Cancel;
                     }
                 }
@@ -356,8 +356,6 @@ namespace WindowsFormsApp1
                     comboBoxNumber.Visible = false;
                     int col_index = dataGridView1.CurrentCell.ColumnIndex;
                     int row_index = dataGridView1.CurrentCell.RowIndex;
- 
-                    Point p = dataGridView1.Location;
                     Rectangle r = dataGridView1.GetCellDisplayRectangle(col_index, row_index, false);
                     //根据cell在窗口的位置来确定cbo的位置
                     comboBoxType.Left = r.Left;
@@ -386,8 +384,6 @@ namespace WindowsFormsApp1
                     comboBoxType.Visible = false;
                     int col_index = dataGridView1.CurrentCell.ColumnIndex;
                     int row_index = dataGridView1.CurrentCell.RowIndex;
-
-                    Point p = dataGridView1.Location;
                     Rectangle r = dataGridView1.GetCellDisplayRectangle(col_index, row_index, false);
                     comboBoxNumber.Left = r.Left;
                     comboBoxNumber.Top = r.Top;
