@@ -9,7 +9,7 @@ namespace WindowsFormsApp1
     public partial class AlarmPolicy : Form
     {
         /// <summary>
-        /// Rows come in ascending M_id order; ReFreshh reads the columns by position, so the column
+        /// Rows come in ascending M_id order; Reload reads the columns by position, so the column
         /// order of Alarm matters.
         /// </summary>
         private string sql = "select *  from Alarm order by M_id asc ;";
@@ -19,7 +19,7 @@ namespace WindowsFormsApp1
         public AlarmPolicy()
         {
             InitializeComponent();
-            ReFreshh();
+            Reload();
         }
         /// <summary>
         /// 打開設置框
@@ -48,18 +48,18 @@ namespace WindowsFormsApp1
                 frm_Set.Activate();
             }
             // The list is reloaded whenever the settings form raises ChangeTextEvent.
-            frm_Set.ChangeTextEvent += method;
+            frm_Set.ChangeTextEvent += frm_Set_ChangeTextEvent;
             
           
         }
-        private void method()
+        private void frm_Set_ChangeTextEvent()
         {
-            this.ReFreshh();
+            this.Reload();
         }
         /// <summary>
         /// 重新加載
         /// </summary>
-        public void ReFreshh()
+        public void Reload()
         {
             // The old rows are disposed first, so a reload neither stacks a second copy nor keeps
             // their window handles.
@@ -68,40 +68,37 @@ namespace WindowsFormsApp1
             // Starts at -1 because it is raised before use, so rows sit at y = 0, 80, 160 and so
             // on.
             int height = -1;
-            string refreshText="";
             for (int row = 0; row < ds.Tables[0].Rows.Count; row++)
             {
                 // Column 0 is skipped; 1 is the id kept in Tag, 2 the on/off flag, and 5 to 7 the
                 // condition parts.
                 string M_ID = ds.Tables[0].Rows[row][1].ToString();
                 string Switch = ds.Tables[0].Rows[row][2].ToString();
-                string condition = ds.Tables[0].Rows[row][3].ToString();
-                string num = ds.Tables[0].Rows[row][4].ToString();
                 string range_a = ds.Tables[0].Rows[row][5].ToString();
                 string range_b = ds.Tables[0].Rows[row][6].ToString();
                 string settings= ds.Tables[0].Rows[row][7].ToString();
                 string[] text = ConditionText(range_a, range_b, settings);
-                AlarmUser MyUserControl1 = new AlarmUser();
-                MyUserControl1.ButtonClick += new System.EventHandler(P1_ButtonClick);
-                MyUserControl1.lb_click += new System.EventHandler(P1_lb_click);
-                MyUserControl1.condition(text[0], text[1]);
-                MyUserControl1.Switch(Switch);
+                AlarmUser alarmUser = new AlarmUser();
+                alarmUser.ButtonClick += new System.EventHandler(alarmUser_ButtonClick);
+                alarmUser.lb_click += new System.EventHandler(alarmUser_lb_click);
+                alarmUser.condition(text[0], text[1]);
+                alarmUser.Switch(Switch);
                 // Row colours alternate; the flag is a field, so it carries over between reloads.
                 if (backColor)
                 {
                     backColor = false;
-                    MyUserControl1.backColor("1");
+                    alarmUser.backColor("1");
                 }
                 else
                 {
                     backColor = true;
-                    MyUserControl1.backColor("0");
+                    alarmUser.backColor("0");
                 }
-                panel1.Controls.Add(MyUserControl1);
+                panel1.Controls.Add(alarmUser);
                height = height + 1;
                 // Policy_ID reads this back, and the toggle and delete handlers depend on it.
-                MyUserControl1.Tag = M_ID;
-                MyUserControl1.Location = new System.Drawing.Point(0, height * 80);
+                alarmUser.Tag = M_ID;
+                alarmUser.Location = new System.Drawing.Point(0, height * 80);
             }
         }
 
@@ -158,24 +155,24 @@ namespace WindowsFormsApp1
             return new string[] { beside_when + range_a + range_b, settings };
         }
 
-        private void P1_lb_click(object sender, EventArgs e)
+        private void alarmUser_lb_click(object sender, EventArgs e)
         {
-            this.ReFreshh();
+            this.Reload();
 
         }
 
-        private void P1_ButtonClick(object sender, EventArgs e)
+        private void alarmUser_ButtonClick(object sender, EventArgs e)
         {
             // The sender is the row's inner button, whose Tag the row set to its id just before
             // raising the event.
-            System.Windows.Forms.Button Btn = (System.Windows.Forms.Button)sender;
-            string Mid = Btn.Tag.ToString();
+            System.Windows.Forms.Button button = (System.Windows.Forms.Button)sender;
+            string Mid = button.Tag.ToString();
             int Switch = 0;
             if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
             {
                 // The row has already flipped the caption, so it names the new state: "启用" is
                 // written as 1.
-                if (Btn.Text.Equals("启用"))
+                if (button.Text.Equals("启用"))
                 {
                     Switch = 1;
                 }
@@ -187,7 +184,7 @@ namespace WindowsFormsApp1
             else
             {
 
-                if ( Btn.Text.Equals("Turn on")
+                if ( button.Text.Equals("Turn on")
                    )
                 {
                     Switch = 1;
@@ -203,9 +200,8 @@ namespace WindowsFormsApp1
 
         private void btn_Delete_Click(object sender, EventArgs e)
         {
-            int row = 1;
             // Each ticked row is deleted by its own statement; the panel is rebuilt only
-            // afterwards, by ReFreshh.
+            // afterwards, by Reload.
             foreach (Control con in panel1.Controls)
             {
 
@@ -220,16 +216,15 @@ namespace WindowsFormsApp1
                         AH.RunSql(Sql);
 
                     }
-                    row++;
                 }
                   
             }
-            ReFreshh();
+            Reload();
         }
 
         private void btn_Refresh_Click(object sender, EventArgs e)
         {
-            ReFreshh();
+            Reload();
         }
     }  
 }

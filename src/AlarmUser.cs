@@ -13,11 +13,11 @@ namespace WindowsFormsApp1
         public delegate void BindInfo(string Mid);
         public string Action = null;
         /// <summary>
-        /// These fields are static, so every row shares them; tipdou and check hold whatever the
-        /// latest call on any row set.
+        /// These fields are static, so every row shares them; conditionText and check hold whatever
+        /// the latest call on any row set.
         /// </summary>
         public static string Time;
-        public static string tipdou;
+        public static string conditionText;
         public int ID;
         public static string TAG;
         public static bool click;
@@ -33,7 +33,6 @@ namespace WindowsFormsApp1
         /// <param name="Switch">0：未啟用 1:啟用</param>
         public void Switch(string Switch)
         {
-            string SteupState = this.button1.Text;
             if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
             {
                 if (Switch == "0")
@@ -77,11 +76,11 @@ namespace WindowsFormsApp1
         /// <summary>
         /// 顯示內容
         /// </summary>
-        /// <param name="_tipdou"></param>
-        public void condition(string _tipdou,string value)
+        /// <param name="_conditionText"></param>
+        public void condition(string _conditionText,string value)
         {
-            tipdou = _tipdou;
-            lable1.Text = tipdou+value;
+            conditionText = _conditionText;
+            lable1.Text = conditionText+value;
         }
         public void backColor(string _BackColor)
         {
@@ -97,14 +96,14 @@ namespace WindowsFormsApp1
         public event EventHandler ButtonClick;
         private void button1_Click(object sender, EventArgs e)
         {
-            string SteupState = this.button1.Text;
+            string state = this.button1.Text;
             // The id is copied onto the button before ButtonClick is raised, because the
             // subscriber gets the button as sender and reads its Tag.
             this.button1.Tag = Policy_ID();
             // The caption is flipped before the event, so subscribers see the new state.
             if (ConfigurationManager.AppSettings["CultureInfo"] == "zh")
             {
-                if (SteupState.Equals("启用"))
+                if (state.Equals("启用"))
                 {
                     this.button1.Text = "未启用";
                     this.button1.BackColor = System.Drawing.Color.LightBlue;
@@ -120,7 +119,7 @@ namespace WindowsFormsApp1
             else
             {
                 
-                if (SteupState.Equals("Turn on")
+                if (state.Equals("Turn on")
                    )
                 {
                     this.button1.Text = "Turn off";
@@ -164,8 +163,8 @@ namespace WindowsFormsApp1
             // it closes.
             Add_Alarm frm_Add = new Add_Alarm();
             frm_Add.StartPosition = FormStartPosition.CenterParent;
-            BindInfo keyValue = new BindInfo(frm_Add.Refresh_add);
-            keyValue(Policy_ID());
+            BindInfo bindInfo = new BindInfo(frm_Add.Refresh_add);
+            bindInfo(Policy_ID());
             frm_Add.ShowDialog();
             frm_Add.Dispose();
             if (lb_click != null)

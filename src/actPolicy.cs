@@ -28,7 +28,7 @@ namespace WindowsFormsApp1
                 btn_Delete.Text = "删除";
                 btn_Refresh.Text = "刷新";
             }
-            ReFreshh();
+            Reload();
         }
 
         private void btn_Add_Click(object sender, EventArgs e)
@@ -37,7 +37,7 @@ namespace WindowsFormsApp1
             {
                 frm_Set = new AddPolicy();
                 frm_Set.StartPosition = FormStartPosition.CenterScreen;
-                frm_Set.ChangeTextEvent += ReFreshh;
+                frm_Set.ChangeTextEvent += Reload;
                 frm_Set.Show();
             }
             else
@@ -49,7 +49,7 @@ namespace WindowsFormsApp1
         /// <summary>
         /// 重新加載
         /// </summary>
-        public void ReFreshh()
+        public void Reload()
         {
             while (panel1.Controls.Count > 0) panel1.Controls[0].Dispose();
             DataTable dt = AH.GetDT(sql);
@@ -57,33 +57,33 @@ namespace WindowsFormsApp1
             {
                 string[] text = AlarmPolicy.ConditionText(dt.Rows[row]["range_a"].ToString(),
                     dt.Rows[row]["range_b"].ToString(), dt.Rows[row]["settings"].ToString());
-                PolicyUser MyUserControl1 = new PolicyUser();
-                MyUserControl1.ButtonClick += new EventHandler(P1_ButtonClick);
-                MyUserControl1.lb_click += new EventHandler(P1_lb_click);
-                MyUserControl1.condition(text[0], text[1]);
-                MyUserControl1.action(dt.Rows[row]["action"].ToString());
-                MyUserControl1.time(dt.Rows[row]["time"].ToString());
-                MyUserControl1.Switch(dt.Rows[row]["switch"].ToString());
+                PolicyUser policyUser = new PolicyUser();
+                policyUser.ButtonClick += new EventHandler(policyUser_ButtonClick);
+                policyUser.lb_click += new EventHandler(policyUser_lb_click);
+                policyUser.condition(text[0], text[1]);
+                policyUser.action(dt.Rows[row]["action"].ToString());
+                policyUser.time(dt.Rows[row]["time"].ToString());
+                policyUser.Switch(dt.Rows[row]["switch"].ToString());
                 backColor = !backColor;
-                MyUserControl1.backColor(backColor ? "0" : "1");
-                panel1.Controls.Add(MyUserControl1);
-                MyUserControl1.Tag = dt.Rows[row]["M_ID"].ToString();
-                MyUserControl1.Location = new System.Drawing.Point(0, row * 80);
+                policyUser.backColor(backColor ? "0" : "1");
+                panel1.Controls.Add(policyUser);
+                policyUser.Tag = dt.Rows[row]["M_ID"].ToString();
+                policyUser.Location = new System.Drawing.Point(0, row * 80);
             }
         }
 
-        private void P1_lb_click(object sender, EventArgs e)
+        private void policyUser_lb_click(object sender, EventArgs e)
         {
-            ReFreshh();
+            Reload();
         }
 
-        private void P1_ButtonClick(object sender, EventArgs e)
+        private void policyUser_ButtonClick(object sender, EventArgs e)
         {
             // The row has already flipped the caption, so it names the new state.
-            Button Btn = (Button)sender;
-            string Switch = Btn.Text == "启用" || Btn.Text == "Turn on" ? "1" : "0";
+            Button button = (Button)sender;
+            string Switch = button.Text == "启用" || button.Text == "Turn on" ? "1" : "0";
             AH.RunSql("update Policy set switch = @switch where M_ID = @id",
-                new SQLiteParameter("@switch", Switch), new SQLiteParameter("@id", Btn.Tag.ToString()));
+                new SQLiteParameter("@switch", Switch), new SQLiteParameter("@id", button.Tag.ToString()));
         }
 
         private void btn_Delete_Click(object sender, EventArgs e)
@@ -96,12 +96,12 @@ namespace WindowsFormsApp1
                     AH.RunSql("delete from Policy where M_ID = @id", new SQLiteParameter("@id", check.Policy_ID()));
                 }
             }
-            ReFreshh();
+            Reload();
         }
 
         private void btn_Refresh_Click(object sender, EventArgs e)
         {
-            ReFreshh();
+            Reload();
         }
     }
 }

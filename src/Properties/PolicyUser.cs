@@ -11,7 +11,7 @@ namespace WindowsFormsApp1.Properties
         /// These fields are static, so every row shares them and the last write from any row wins.
         /// </summary>
         public static string Time;
-        public static string tipdou;
+        public static string conditionText;
         public string Action = null;
         public int ID;
         public static string TAG;
@@ -27,10 +27,10 @@ namespace WindowsFormsApp1.Properties
         {
             return click;
         }
-        public void condition(string _tipdou,string value)
+        public void condition(string _conditionText,string value)
         {
-            tipdou = _tipdou;
-            this.lable1.Text = tipdou + value;
+            conditionText = _conditionText;
+            this.lable1.Text = conditionText + value;
         }
 
         public void backColor(string _BackColor)
@@ -210,7 +210,7 @@ namespace WindowsFormsApp1.Properties
                     // Drops a trailing 日 from the day, and gives it its ordinal suffix: 1, 21, 31 take
                     // st; 2, 22 nd; 3, 23 rd; the rest th. Example: "2|15日|09:00" gives "At 09:00 on
                     // the 15th of\r\n each month".
-                    string day = Data[1].Trim().Split('日')[0].ToString();
+                    string day = Data[1].Trim().Split('日')[0];
                     string suffix = day == "1" || day == "21" || day == "31" ? "st" : day == "2" || day == "22" ? "nd" : day == "3" || day == "23" ? "rd" : "th";
                     if (string.IsNullOrEmpty(Data[2].Trim()))
                     {
