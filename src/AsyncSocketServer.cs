@@ -221,10 +221,7 @@ namespace WindowsFormsApp1
 
             try
             {
-                string s = "";
-                foreach (var b in sendbyte)
-                    s += b.ToString("X2") + " ";
-                int i = clientSocket.Send(sendbyte);
+                clientSocket.Send(sendbyte);
                 _SendResult = true;
                 ErrorMsg = "";
             }
@@ -242,36 +239,36 @@ namespace WindowsFormsApp1
         /// the reflected polynomial 0xA001. The low byte is written first, then the high byte, so
         /// the buffer must have two spare bytes after ByteLength.
         /// </summary>
-        private void GetCheck(ref byte[] ombuffer, int ByteLength)
+        private void GetCheck(ref byte[] buffer, int ByteLength)
         {
             //从第1个字节到ByteLength字节计算校验，结果写在其后两个字节
             int i, k = 0;
-            byte CYCH = (byte)0xFF;
-            byte CYCL = (byte)0xFF;
+            byte crcHigh = 0xFF;
+            byte crcLow = 0xFF;
             i = 0;
             while (i < ByteLength)
             {
-                CYCL = (byte)(CYCL ^ ombuffer[i]);
+                crcLow = (byte)(crcLow ^ buffer[i]);
                 k = 0;
                 while (k < 8)
                 {
-                    byte CYLN = CYCL;
-                    byte CYLM = CYCH;
-                    CYCL = (byte)(CYCL >> 1);
-                    CYCH = (byte)(CYCH >> 1);
-                    if ((CYLM & 0x01) != 0)
-                        CYCL = (byte)((byte)(CYCL) | 0x80);
-                    if ((CYLN & 0x01) != 0)
+                    byte oldLow = crcLow;
+                    byte oldHigh = crcHigh;
+                    crcLow = (byte)(crcLow >> 1);
+                    crcHigh = (byte)(crcHigh >> 1);
+                    if ((oldHigh & 0x01) != 0)
+                        crcLow = (byte)(crcLow | 0x80);
+                    if ((oldLow & 0x01) != 0)
                     {
-                        CYCH = (byte)(CYCH ^ 0xA0);
-                        CYCL = (byte)(CYCL ^ 0x01);
+                        crcHigh = (byte)(crcHigh ^ 0xA0);
+                        crcLow = (byte)(crcLow ^ 0x01);
                     }
                     k++;
                 }
                 i++;
             }
-            ombuffer[ByteLength] = CYCL;
-            ombuffer[ByteLength + 1] = CYCH;
+            buffer[ByteLength] = crcLow;
+            buffer[ByteLength + 1] = crcHigh;
         }
     }
 }

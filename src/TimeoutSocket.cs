@@ -37,7 +37,7 @@ namespace WindowsFormsApp1
                 socketexception = null;
             }
 
-            socketClient.BeginConnect(remoteEndPoint, new AsyncCallback(CallBackMethod), (object)socketClient);
+            socketClient.BeginConnect(remoteEndPoint, new AsyncCallback(CallBackMethod), socketClient);
 
             // Returns false only when the callback has not signalled within timeoutMSec; the
             // socket is then closed, so the caller must not reuse it.

@@ -37,7 +37,7 @@ namespace WindowsFormsApp1
                 socketexception = null;
             }
 
-            socketClient.BeginConnect(remoteEndPoint, new AsyncCallback(CallBackMethod), (object)socketClient);
+            socketClient.BeginConnect(remoteEndPoint, new AsyncCallback(CallBackMethod), socketClient);
 
             // A false wait means no callback within timeoutMSec; the socket is closed and null
             // returned, so the caller needs a new socket to retry.

@@ -34,20 +34,20 @@ namespace WindowsFormsApp1
         /// </summary>
         /// <param name="treeView">要操作的treeview</param>
         /// <param name="currentNode">当前节点下标</param>
-        /// <param name="childeNodeName">要增加子节点名称</param>
-        public static void AddChildNodeToCurrentNode(TreeView treeView, int currentNode, string childeNodeName)
+        /// <param name="childNodeName">要增加子节点名称</param>
+        public static void AddChildNodeToCurrentNode(TreeView treeView, int currentNode, string childNodeName)
         {
             // The duplicate check scans the children of Nodes[currentNode], the node the child is
             // added under.
             foreach(TreeNode node in treeView.Nodes[currentNode].Nodes)
             {
-                if(node.Text == childeNodeName)
+                if(node.Text == childNodeName)
                 {
                     MessageBox.Show("已存在相同名称节点!");
                     return;
                 }
             }
-            treeView.Nodes[currentNode].Nodes.Add(new TreeNode(childeNodeName));
+            treeView.Nodes[currentNode].Nodes.Add(new TreeNode(childNodeName));
         }
 
         /// <summary>
@@ -130,7 +130,7 @@ namespace WindowsFormsApp1
                         break;
                     //非递归前序遍历
                     case 2:
-                        needNode = GetNodeOfParenNodetAndName2(node, nodeName);
+                        needNode = GetNodeOfParentNodeAndName2(node, nodeName);
                         break;
                 }
 
@@ -149,7 +149,7 @@ namespace WindowsFormsApp1
         /// <param name="parentNode">要查找的起始节点</param>
         /// <param name="nodeName">要查找的节点名称</param>
         /// <returns>找到的节点，未找到返回null</returns>
-        public static TreeNode GetNodeOfParenNodetAndName2(TreeNode parentNode, string nodeName)
+        public static TreeNode GetNodeOfParentNodeAndName2(TreeNode parentNode, string nodeName)
         {
             if (parentNode == null) return null;
 

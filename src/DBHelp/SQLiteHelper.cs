@@ -17,9 +17,9 @@ namespace WindowsFormsApp1.DBHelp
             // folder, so it changes if the working directory changes.
             SqLiteConnectionString = "data source=" + Directory.GetCurrentDirectory() + "\\Sqlite\\123.sqlite";
         }
-        public SqLiteHelper(string ConSqlServer)
+        public SqLiteHelper(string connectionString)
         {
-            SqLiteConnectionString = ConSqlServer;
+            SqLiteConnectionString = connectionString;
         }
 
         /// <summary>
@@ -55,7 +55,7 @@ namespace WindowsFormsApp1.DBHelp
                 {
                     flag = false;
                     sqltra.Rollback();
-                    exceptions = e.Message.ToString();
+                    exceptions = e.Message;
                     throw new ApplicationException(exceptions);
                 }
                 return flag;

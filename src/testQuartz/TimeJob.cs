@@ -11,7 +11,7 @@ namespace testQuartz
     class TimeJob
     {
         private static IScheduler scheduler;
-        public static bool init(int type, int minute, int hour, int day, int weekday, int mouth, int year)
+        public static bool init(int type, int minute, int hour, int day, int weekday, int month, int year)
         {
             try
             {
@@ -29,12 +29,12 @@ namespace testQuartz
                     // The leading "0" fixes the seconds field, so with minute 30 and hour 8 the
                     // string starts "0 30 8" and fires at the start of that minute. Day of week is
                     // "?": Quartz refuses a cron that sets both day of month and day of week.
-                    string timestr = "0 " + minute + " " + hour + " " + day + " " + mouth + " ? " + year;
+                    string timestr = "0 " + minute + " " + hour + " " + day + " " + month + " ? " + year;
                     trigger = TriggerBuilder.Create().WithIdentity("Iptrigger", "Ipjobs").WithCronSchedule(timestr).Build();
                 }      
                 scheduler.ScheduleJob(job, trigger).Wait();
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 // Any failure while starting, building or scheduling, a trigger that was never
                 // built (type other than 0) included, is reported only as false.
