@@ -65,9 +65,6 @@ namespace WindowsFormsApp1
             // their window handles.
             while (panel1.Controls.Count > 0) panel1.Controls[0].Dispose();
             DataSet ds = AH.GetDS(sql);
-            // Starts at -1 because it is raised before use, so rows sit at y = 0, 80, 160 and so
-            // on.
-            int height = -1;
             for (int row = 0; row < ds.Tables[0].Rows.Count; row++)
             {
                 // Column 0 is skipped; 1 is the id kept in Tag, 2 the on/off flag, and 5 to 7 the
@@ -95,10 +92,9 @@ namespace WindowsFormsApp1
                     alarmUser.backColor("0");
                 }
                 panel1.Controls.Add(alarmUser);
-               height = height + 1;
                 // Policy_ID reads this back, and the toggle and delete handlers depend on it.
                 alarmUser.Tag = M_ID;
-                alarmUser.Location = new System.Drawing.Point(0, height * 80);
+                alarmUser.Location = new System.Drawing.Point(0, row * 80);
             }
         }
 

@@ -64,9 +64,9 @@ namespace WindowsFormsApp1
                     // LeftText goes in the top-left corner in a fixed 9-point font, whatever size
                     // Font is set to.
                     drawFormat.LineAlignment = StringAlignment.Near;
-                    Font f1 = new Font(this.Font.FontFamily, 9, FontStyle.Regular);
-                    pevent.Graphics.DrawString(LeftText, f1, brush, r, drawFormat);
-                    f1.Dispose();
+                    Font leftFont = new Font(this.Font.FontFamily, 9, FontStyle.Regular);
+                    pevent.Graphics.DrawString(LeftText, leftFont, brush, r, drawFormat);
+                    leftFont.Dispose();
 
                     // RightText goes in the bottom-right corner.
                     drawFormat.Alignment = StringAlignment.Far;
